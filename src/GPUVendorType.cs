@@ -1,0 +1,9 @@
+/// <summary>
+/// Other covers every vendor besides AMD and Nvidia.
+/// </summary>
+public enum GPUVendorType
+{
+    AMD,
+    Nvidia,
+    Other
+}

@@ -1,0 +1,109 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+
+namespace SelveDex.Controls
+{
+	/// <summary>
+	/// Link label with a grey link colour that turns white while the mouse is over it.
+	/// </summary>
+	public class DravovexLinkLabel : LinkLabel
+	{
+
+		private bool _IsHeader;
+		private bool _IsSmall;
+		
+		public DravovexLinkLabel() : base()
+		{
+			this.MouseEnter += new EventHandler(OnLinkLabelMouseEnter);
+			this.MouseLeave += new EventHandler(OnLinkLabelMouseLeave);
+
+			this.ForeColor = Constants.col_TextGrey;
+			// Col_TextGrey and col_Link are both col_MenuGrey, so leaving the label restores this
+			// same colour.
+			this.LinkColor = Constants.col_TextGrey;
+			this.ActiveLinkColor = Constants.col_Link;
+		}
+
+		public bool IsHeader
+		{
+			get
+			{
+				return _IsHeader;
+			}
+			set
+			{
+				this._IsHeader = value;
+			}
+		}
+		
+		public bool IsSmall
+		{
+			get
+			{
+				return this._IsSmall;
+			}
+			set
+			{
+				this._IsSmall = value;
+			}
+		}
+		
+		private void OnLinkLabelMouseEnter(object o, EventArgs args)
+		{
+			((LinkLabel)o).LinkColor = Constants.col_LinkHover;
+		}
+
+		private void OnLinkLabelMouseLeave(object o, EventArgs args)
+		{
+			((LinkLabel)o).LinkColor = Constants.col_Link;
+		}
+
+
+
+
+		[System.ComponentModel.Browsable(false)]
+		public override Color BackColor
+		{
+			get
+			{
+				return Color.Transparent;
+			}
+			set
+			{
+				base.BackColor = value;
+			}
+		}
+
+		[System.ComponentModel.Browsable(false)]
+		public override Font Font
+		{
+			get
+			{
+				if (IsHeader) return MainClass.GetFontHeader();
+				if (IsSmall) return MainClass.GetFontTextSmall();
+				return MainClass.GetFontText();
+			}
+			set
+			{
+				base.Font = value;
+			}
+		}
+
+		public override String Text
+		{
+			get
+			{
+				return base.Text;
+			}
+			set
+			{
+				// Uppercased when stored, unlike the checkbox and label, which uppercase on read.
+				base.Text = value.ToUpper();
+			}
+		}
+
+
+
+	}
+}

@@ -1,0 +1,166 @@
+namespace SelveDex.MainControls
+{
+    using System;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Windows.Forms;
+    using SelveDex.Controls;
+
+    public class DeveloperChooseVersionControl : DravovexMainBaseControl
+    {
+        private EventHandler itsEventSkip;
+        private IContainer components;
+        private DravovexLinkLabel itsLinkLabelSkip;
+        private DravovexLinkLabel itsLinkLabelContinue;
+        private ComboBox itsComboVersion;
+        private DravovexLabel itsLabelText;
+        private DravovexLabel itsLabelHeader;
+
+        public event EventHandler EventSkip
+        {
+            add
+            {
+                this.itsEventSkip = (EventHandler) Delegate.Combine(this.itsEventSkip, value);
+            }
+            remove
+            {
+                this.itsEventSkip = (EventHandler) Delegate.Remove(this.itsEventSkip, value);
+            }
+        }
+
+        public DeveloperChooseVersionControl()
+        {
+            this.InitializeComponent();
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            // Skipped in the designer so the version list and localized texts load only at run
+            // time.
+            if (!this.DesignMode)
+            {
+                this.UpdateLanguage();
+            }
+        }
+
+        protected override void UpdateLanguage()
+        {
+            // Clearing first keeps repeated language updates from listing each version twice.
+            this.itsComboVersion.Items.Clear();
+            System.Collections.Generic.IEnumerable<VersionInfo> allVersions = WebServiceConnection.AllVersions;
+            if (allVersions != null)
+            {
+                foreach (VersionInfo item in allVersions)
+                {
+                    this.itsComboVersion.Items.Add(item);
+                    // Selecting inside the loop leaves the last listed version preselected; with a
+                    // null or empty list nothing is selected.
+                    this.itsComboVersion.SelectedItem = item;
+                }
+            }
+            this.itsLabelHeader.Text = LanguageData.itsDevModeHeader;
+            this.itsLabelText.Text = LanguageData.itsDevModeText;
+            this.itsLinkLabelSkip.Text = LanguageData.itsUpdateAvailableSkipUpdate;
+            this.itsLinkLabelContinue.Text = LanguageData.itsSupportContinue;
+        }
+
+        private void ItsLinkLabelContinueClick(object sender, EventArgs e)
+        {
+            base.DravovexBaseContinue();
+        }
+
+        public VersionInfo GetVersion()
+        {
+            // Returns null when nothing is selected, as after a null or empty version list.
+            return (VersionInfo) this.itsComboVersion.SelectedItem;
+        }
+
+        private void ItsLinkLabelSkipLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            if (this.itsEventSkip != null)
+            {
+                // Listeners receive this control as sender and null event arguments, so they must
+                // not read e.
+                this.itsEventSkip((object) this, (EventArgs) null);
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && this.components != null)
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.itsLabelHeader = new DravovexLabel();
+            this.itsLabelText = new DravovexLabel();
+            this.itsComboVersion = new ComboBox();
+            this.itsLinkLabelContinue = new DravovexLinkLabel();
+            this.itsLinkLabelSkip = new DravovexLinkLabel();
+            base.SuspendLayout();
+            this.itsLabelHeader.AutoSize = true;
+            this.itsLabelHeader.IsHeader = true;
+            this.itsLabelHeader.IsSmall = false;
+            this.itsLabelHeader.Location = new Point(0x44, 60);
+            this.itsLabelHeader.Name = "itsLabelHeader";
+            this.itsLabelHeader.Size = new Size(0x128, 0x23);
+            this.itsLabelHeader.TabIndex = 0;
+            this.itsLabelHeader.Text = "DEVELOPER MODE";
+            this.itsLabelText.IsHeader = false;
+            this.itsLabelText.IsSmall = false;
+            this.itsLabelText.Location = new Point(0x45, 100);
+            this.itsLabelText.Name = "itsLabelText";
+            this.itsLabelText.Size = new Size(0x37c, 0x3a);
+            this.itsLabelText.TabIndex = 1;
+            this.itsLabelText.Text = "Please choose the version to download:";
+            this.itsComboVersion.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.itsComboVersion.FlatStyle = FlatStyle.Flat;
+            this.itsComboVersion.FormattingEnabled = true;
+            this.itsComboVersion.Location = new Point(0x45, 0xbf);
+            this.itsComboVersion.Name = "itsComboVersion";
+            this.itsComboVersion.Size = new Size(0x14d, 0x15);
+            this.itsComboVersion.TabIndex = 2;
+            this.itsLinkLabelContinue.ActiveLinkColor = Color.FromArgb(0x94, 0x94, 0x94);
+            this.itsLinkLabelContinue.ForeColor = Color.FromArgb(0x94, 0x94, 0x94);
+            this.itsLinkLabelContinue.IsHeader = false;
+            this.itsLinkLabelContinue.IsSmall = false;
+            this.itsLinkLabelContinue.LinkColor = Color.FromArgb(0x94, 0x94, 0x94);
+            this.itsLinkLabelContinue.Location = new Point(560, 0x135);
+            this.itsLinkLabelContinue.Name = "itsLinkLabelContinue";
+            this.itsLinkLabelContinue.Size = new Size(0x191, 0x24);
+            this.itsLinkLabelContinue.TabIndex = 3;
+            this.itsLinkLabelContinue.TabStop = true;
+            this.itsLinkLabelContinue.Text = "CONTINUE";
+            this.itsLinkLabelContinue.TextAlign = ContentAlignment.BottomRight;
+            this.itsLinkLabelContinue.Click += new EventHandler(this.ItsLinkLabelContinueClick);
+            this.itsLinkLabelSkip.ActiveLinkColor = Color.FromArgb(0x94, 0x94, 0x94);
+            this.itsLinkLabelSkip.ForeColor = Color.FromArgb(0x94, 0x94, 0x94);
+            this.itsLinkLabelSkip.IsHeader = false;
+            this.itsLinkLabelSkip.IsSmall = false;
+            this.itsLinkLabelSkip.LinkColor = Color.FromArgb(0x94, 0x94, 0x94);
+            this.itsLinkLabelSkip.Location = new Point(0x44, 0x142);
+            this.itsLinkLabelSkip.Name = "itsLinkLabelSkip";
+            this.itsLinkLabelSkip.Size = new Size(0x161, 0x17);
+            this.itsLinkLabelSkip.TabIndex = 4;
+            this.itsLinkLabelSkip.TabStop = true;
+            this.itsLinkLabelSkip.Text = "LUDWIGLINKLABEL1";
+            this.itsLinkLabelSkip.LinkClicked += new LinkLabelLinkClickedEventHandler(this.ItsLinkLabelSkipLinkClicked);
+            base.AutoScaleDimensions = new SizeF(6f, 13f);
+            base.AutoScaleMode = AutoScaleMode.Font;
+            base.Controls.Add(this.itsLinkLabelSkip);
+            base.Controls.Add(this.itsLinkLabelContinue);
+            base.Controls.Add(this.itsComboVersion);
+            base.Controls.Add(this.itsLabelText);
+            base.Controls.Add(this.itsLabelHeader);
+            base.Name = "DeveloperChooseVersionControl";
+            base.Size = new Size(0x400, 410);
+            base.ResumeLayout(false);
+            base.PerformLayout();
+        }
+    }
+}
