@@ -905,7 +905,7 @@ public class MainWindow : Form
 
     private void ItsLinkLabelDeutschClick(object sender, EventArgs e)
     {
-        LanguageData.SetLanguage(LanguageData.DravovexLanguageType.German);
+        LanguageData.SetLanguage((int)LanguageData.DravovexLanguageType.German);
         // The chosen language is stored as its enum integer.
         Util.WriteLocalFile(((int)LanguageData.DravovexLanguageType.German).ToString());
         UpdateLanguage();
@@ -915,7 +915,7 @@ public class MainWindow : Form
 
     private void ItsLinkLabelEnglishClick(object sender, EventArgs e)
     {
-        LanguageData.SetLanguage(LanguageData.DravovexLanguageType.English);
+        LanguageData.SetLanguage((int)LanguageData.DravovexLanguageType.English);
         Util.WriteLocalFile(((int)LanguageData.DravovexLanguageType.English).ToString());
         UpdateLanguage();
         itsLinkLabelDeutsch.Visible = false;

@@ -273,7 +273,7 @@ public class SysTestDialog : Form
             // Only the first AMD/ATI or Nvidia GPU is used, because break ends the loop. GPUs of
             // vendor Other are skipped, so with none of the two the row keeps "-", the link stays
             // disabled and itsLinkVendor stays null.
-            if (gpu.Vendor == GPUVendorType.AMDorATI)
+            if (gpu.Vendor == GPUVendorType.AMD)
             {
                 itsLinkLabelGPUDriverVersionNeeded.Text =
                         Constants.itsMinVersionAMDCatalyst.ToString();
@@ -373,7 +373,7 @@ public class SysTestDialog : Form
         {
             version = gpu.DriverVersion;
             
-            if (gpu.Vendor == GPUVendorType.AMDorATI)
+            if (gpu.Vendor == GPUVendorType.AMD)
             {
                 Console.WriteLine("Version (ATI):" + version);
                 

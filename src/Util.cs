@@ -119,6 +119,11 @@ public static class Util
 				LogDialog.SaveLogAndWarnUser("error", "could not find the specified file that's accesspermissions should be changed: " + thePath);
 				return;
 			}
+			catch (PlatformNotSupportedException)
+			{
+				Console.WriteLine("Access rights are not supported on this platform, skipped for: " + thePath);
+				return;
+			}
 		
 		}		
 	}
@@ -147,6 +152,11 @@ public static class Util
 			catch (DirectoryNotFoundException)
 			{
 				LogDialog.SaveLogAndWarnUser("error", "could not find the specified directory: " + thePath);
+				return;
+			}
+			catch (PlatformNotSupportedException)
+			{
+				Console.WriteLine("Access rights are not supported on this platform, skipped for: " + thePath);
 				return;
 			}
 			
@@ -193,6 +203,7 @@ public static class Util
 	}
 	public static void SetAllFilesAccessToEveryone()
 	{
+		SetDirectoryChildrenAccessToEveryone(Constants.path_Game);
 	}
 	#endregion
 	

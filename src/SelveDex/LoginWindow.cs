@@ -24,7 +24,7 @@ namespace SelveDex
         private TextBox itsUserNameTextBox;
         private Label itsPasswordLabel;
         private TextBox itsPasswordTextBox;
-        private string itsWebServiceURL = "https://www.game-portal.example/websrv/user/developer-login";
+        private string itsWebServiceURL = System.Configuration.ConfigurationManager.AppSettings["loginServiceURL"];
 
         /// <summary>
         /// Width and height of the client area; the sign-in button is centred against the width.

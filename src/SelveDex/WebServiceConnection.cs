@@ -14,7 +14,7 @@ namespace SelveDex
         {
             get
             {
-                return "https://www.updates.example/websrv/";
+                return System.Configuration.ConfigurationManager.AppSettings["webServiceURL"];
             }
         }
         private static string methodName_getVersion = "update/get-version";

@@ -90,6 +90,30 @@ namespace SelveDex.Controls
 			}
 		}
 
+		/// <summary>
+		/// Mono clips a link's text to where it would stand left-aligned, so a right-aligned or
+		/// centred link shows nothing there. Under Mono the text is drawn here, aligned as set.
+		/// </summary>
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			if (Type.GetType("Mono.Runtime") == null)
+			{
+				base.OnPaint(e);
+				return;
+			}
+			InvokePaintBackground(this, e);
+			int anAlign = (int)TextAlign;
+			using (StringFormat aFormat = new StringFormat())
+			using (Font aFont = new Font(Font, FontStyle.Underline))
+			using (Brush aBrush = new SolidBrush(Enabled ? LinkColor : DisabledLinkColor))
+			{
+				// ContentAlignment keeps its three columns in bits 0-2, 4-6 and 8-10 of its rows.
+				aFormat.Alignment = (anAlign & 0x444) != 0 ? StringAlignment.Far : (anAlign & 0x222) != 0 ? StringAlignment.Center : StringAlignment.Near;
+				aFormat.LineAlignment = anAlign >= 0x100 ? StringAlignment.Far : anAlign >= 0x10 ? StringAlignment.Center : StringAlignment.Near;
+				e.Graphics.DrawString(Text, aFont, aBrush, ClientRectangle, aFormat);
+			}
+		}
+
 		public override String Text
 		{
 			get
