@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using SelveDex;
@@ -83,6 +83,89 @@ namespace DravovexUpdater.Tests
             return aServer;
         }
 
+        /// <summary>
+        /// A folder holding the launcher as its build leaves it, with its config pointed at the
+        /// stand-in; theSettings replace further appSettings values.
+        /// </summary>
+        public static string CopyLauncher(params string[] theSettings)
+        {
+            string anApp = Path.Combine(BaseDir, "app-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(anApp);
+            foreach (string aFile in new[] { "DravovexUpdater.exe", "Stubs.dll", "DotNetZip.dll" })
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, aFile), Path.Combine(anApp, aFile));
+            }
+            string aConfig = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "launcher.config"));
+            List<string> aSettings = new List<string> { "webServiceURL", ServerUrl + "/websrv/" };
+            aSettings.AddRange(theSettings);
+            for (int i = 0; i < aSettings.Count; i += 2)
+            {
+                aConfig = Regex.Replace(aConfig, "key=\"" + aSettings[i] + "\" value=\"[^\"]*\"", "key=\"" + aSettings[i] + "\" value=\"" + aSettings[i + 1] + "\"");
+            }
+            File.WriteAllText(Path.Combine(anApp, "DravovexUpdater.exe.config"), aConfig);
+            return anApp;
+        }
+
+        /// <summary>
+        /// Starts the launcher in theApp under Mono, as a user does, and waits until it prints a line
+        /// that starts with theLine.
+        /// </summary>
+        public static Process RunLauncher(string theApp, string theLine)
+        {
+            ProcessStartInfo aStart = new ProcessStartInfo("mono", "DravovexUpdater.exe");
+            aStart.WorkingDirectory = theApp;
+            aStart.UseShellExecute = false;
+            aStart.RedirectStandardOutput = true;
+            Process aLauncher = Process.Start(aStart);
+            ManualResetEvent aSeen = new ManualResetEvent(false);
+            aLauncher.OutputDataReceived += delegate(object s, DataReceivedEventArgs e)
+            {
+                if (e.Data != null && e.Data.StartsWith(theLine)) aSeen.Set();
+            };
+            aLauncher.BeginOutputReadLine();
+            Assert.True(aSeen.WaitOne(60000), "the launcher did not print " + theLine);
+            return aLauncher;
+        }
+
+        /// <summary>
+        /// Puts the game stand-in into theFolder as bin.zip does.
+        /// </summary>
+        public static void InstallGame(string theFolder)
+        {
+            string aGame = Path.Combine(Root, "stubs", "UpdateServer", "bin", Configuration, "net48");
+            Directory.CreateDirectory(theFolder);
+            File.Copy(Path.Combine(aGame, "dravovex.exe"), Path.Combine(theFolder, "dravovex.exe"), true);
+            File.Copy(Path.Combine(aGame, "native", "dravovex.exe"), Path.Combine(theFolder, "dravovex"), true);
+        }
+
+        /// <summary>
+        /// Starts the game stand-in from theFolder and returns its process named dravovex.
+        /// </summary>
+        public static Process StartGame(string theFolder)
+        {
+            InstallGame(theFolder);
+            ProcessStartInfo aStart = new ProcessStartInfo(Path.Combine(theFolder, "dravovex.exe"), "-popupwindow");
+            aStart.UseShellExecute = false;
+            Process.Start(aStart).WaitForExit(20000);
+            Process[] aGames = null;
+            Assert.True(Pump(() => (aGames = Process.GetProcessesByName("dravovex")).Length > 0, 20));
+            return aGames[0];
+        }
+
+        public static void WithDevice(string theDevicePath, Action theAction)
+        {
+            string aDevice = Environment.GetEnvironmentVariable("DEVICE_STANDIN");
+            Environment.SetEnvironmentVariable("DEVICE_STANDIN", theDevicePath);
+            try
+            {
+                theAction();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("DEVICE_STANDIN", aDevice);
+            }
+        }
+
         public static int FreePort()
         {
             TcpListener aListener = new TcpListener(IPAddress.Loopback, 0);
@@ -104,13 +187,15 @@ namespace DravovexUpdater.Tests
         }
 
         /// <summary>
-        /// ConfigurationManager.AppSettings is read-only; the tests point it at the stand-in.
+        /// Sets a value of ConfigurationManager.AppSettings, where the launcher reads its service
+        /// addresses: in the configuration Mono keeps for this process, as it reads it only once.
         /// </summary>
         public static void SetAppSetting(string theKey, string theValue)
         {
-            NameValueCollection aSettings = ConfigurationManager.AppSettings;
-            typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(aSettings, false, null);
-            aSettings[theKey] = theValue;
+            object aSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            System.Configuration.Configuration aConfig = (System.Configuration.Configuration)aSystem.GetType().GetProperty("Configuration", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(aSystem, null);
+            aConfig.AppSettings.Settings.Remove(theKey);
+            aConfig.AppSettings.Settings.Add(theKey, theValue);
         }
 
         /// <summary>
@@ -127,12 +212,28 @@ namespace DravovexUpdater.Tests
         /// </summary>
         public static MainWindow ShowMainWindow()
         {
-            SetStatic(typeof(WebServiceConnection), "EventUpdateCheckFinished", null);
-            SetStatic(typeof(WebServiceConnection), "EventUpdateCheckFailed", null);
             SetStatic(typeof(WebServiceConnection), "_NewVersion", null);
-            MainWindow aWindow = new MainWindow();
+            MainWindow aWindow = new TestMainWindow();
             aWindow.Show();
             return aWindow;
+        }
+
+        /// <summary>
+        /// Closing a main window ends the process, so the tests dispose it; then its update check,
+        /// download and timer must not reach it any more.
+        /// </summary>
+        private class TestMainWindow : MainWindow
+        {
+            protected override void Dispose(bool theDisposing)
+            {
+                SetStatic(typeof(WebServiceConnection), "EventUpdateCheckFinished", null);
+                SetStatic(typeof(WebServiceConnection), "EventUpdateCheckFailed", null);
+                DravovexTorrentLoader aLoader = Get<DravovexTorrentLoader>(this, "itsDravovexTorrentLoader");
+                if (aLoader != null) aLoader.StopTorrent();
+                System.Timers.Timer aTimer = Get<System.Timers.Timer>(this, "itsTimerExit");
+                if (aTimer != null) aTimer.Stop();
+                base.Dispose(theDisposing);
+            }
         }
 
         public static DravovexMainBaseControl Page(MainWindow theWindow)
