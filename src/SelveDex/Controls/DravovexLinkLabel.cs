@@ -114,6 +114,19 @@ namespace SelveDex.Controls
 			}
 		}
 
+		/// <summary>
+		/// For the same reason Mono looks for the link where it would stand left-aligned; under Mono
+		/// a click elsewhere on the label counts as a click on its link.
+		/// </summary>
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			base.OnMouseUp(e);
+			if (Type.GetType("Mono.Runtime") != null && Links.Count > 0 && PointInLink(e.X, e.Y) == null && ClientRectangle.Contains(e.Location))
+			{
+				OnLinkClicked(new LinkLabelLinkClickedEventArgs(Links[0], e.Button));
+			}
+		}
+
 		public override String Text
 		{
 			get
