@@ -76,6 +76,12 @@ namespace SelveDex.MainControls
 				EventDetails(this, null);
 			}
 		}
+
+		void ItsLinkLabelSkipClick(object sender, EventArgs e)
+		{
+			// MainWindow stops the running test on the base control's continue step.
+			DravovexBaseContinue();
+		}
 		#endregion
 		
 		#region InitializeComponent
@@ -156,6 +162,7 @@ namespace SelveDex.MainControls
 			this.itsLinkLabelSkip.TabStop = true;
 			this.itsLinkLabelSkip.Text = "LUDWIGLINKLABEL1";
 			this.itsLinkLabelSkip.TextAlign = System.Drawing.ContentAlignment.BottomRight;
+			this.itsLinkLabelSkip.Click += new System.EventHandler(this.ItsLinkLabelSkipClick);
 			// 
 			// itsIconProgress
 			// 
