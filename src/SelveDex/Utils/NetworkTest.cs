@@ -70,7 +70,7 @@ namespace SelveDex.Utils
             Log("Network test started");
             Log(aUseProxy ? "Proxy: " + aProxyHost + ":" + aProxyPort : "Proxy: none");
 
-            bool anAllOK = TestRequest("update web service", ConfigurationManager.AppSettings["webServiceURL"]);
+            bool anAllOK = TestRequest("update web service", ConfigurationManager.AppSettings["webServiceURL"] + "update/get-version");
 
             VersionInfo aNewVersion = WebServiceConnection.NewGameVersionInfo;
             if (aNewVersion != null && !string.IsNullOrEmpty(aNewVersion.Torrent_Url))
