@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -34,6 +35,8 @@ namespace DravovexUpdater.Tests
                 Assert.True(Launcher.WaitForPage(aWindow, "itsControlUpdateAvailableGame"));
                 Launcher.Click(Launcher.Page(aWindow), "itsLinkLabelUpdateNow");
                 Assert.Same(Launcher.Get<object>(aWindow, "itsControlDownloader"), Launcher.Page(aWindow));
+                Launcher.Pump(() => false, 2);
+                Assert.Equal(new Point(68, 265), Launcher.Get<Control>(Launcher.Page(aWindow), "itsProgressBar").Location);
                 Assert.True(Launcher.WaitForPage(aWindow, "itsControlUpToDate", 120));
                 Assert.Equal("Dravovex version 1.2.0 is ready.", Launcher.Text(Launcher.Page(aWindow), "itsLabelPreHeader"));
             }

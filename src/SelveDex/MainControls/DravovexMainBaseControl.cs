@@ -21,6 +21,9 @@ namespace SelveDex.MainControls
             this.BackColor = Color.FromArgb(180, 0, 0, 0);
             this.Visible = false;
             this.Padding = new Padding(65, 60, 60, 65);
+            // Mono moves controls without anchors by this padding at each layout; the pages place
+            // their controls absolutely, so there it is left out.
+            if (Type.GetType("Mono.Runtime") != null) this.Padding = Padding.Empty;
             DoubleBuffered = true;
 
         }
