@@ -36,7 +36,7 @@ namespace DravovexUpdater.Tests
                 Launcher.Click(Launcher.Page(aWindow), "itsLinkLabelUpdateNow");
                 Assert.Same(Launcher.Get<object>(aWindow, "itsControlDownloader"), Launcher.Page(aWindow));
                 Launcher.Pump(() => false, 2);
-                Assert.Equal(new Point(68, 265), Launcher.Get<Control>(Launcher.Page(aWindow), "itsProgressBar").Location);
+                Assert.Equal(new Point(68, 265), Launcher.Get<Control>(Launcher.Get<object>(aWindow, "itsControlDownloader"), "itsProgressBar").Location);
                 Assert.True(Launcher.WaitForPage(aWindow, "itsControlUpToDate", 120));
                 Assert.Equal("Dravovex version 1.2.0 is ready.", Launcher.Text(Launcher.Page(aWindow), "itsLabelPreHeader"));
             }
