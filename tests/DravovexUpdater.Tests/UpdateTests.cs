@@ -65,8 +65,8 @@ namespace DravovexUpdater.Tests
                 {
                     Assert.True(aLauncher.WaitForExit(30000));
                 }
-                Assert.True(Launcher.Pump(() => File.Exists(Path.Combine(aDeploy, "started.txt")), 20));
-                Assert.EndsWith(" -popupwindow", File.ReadAllText(Path.Combine(aDeploy, "started.txt")).Trim());
+                string aStarted = Path.Combine(aDeploy, "started.txt");
+                Assert.True(Launcher.Pump(() => File.Exists(aStarted) && File.ReadAllText(aStarted).Trim().EndsWith(" -popupwindow"), 20));
             }
             finally
             {
