@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using MonoTorrent.Client;
 using MonoTorrent.Common;
@@ -192,15 +193,7 @@ namespace SelveDex
         /// </summary>
         public int GetSeedsCount()
         {
-            int aCount = 0;
-            foreach (PeerId aPeer in itsTorrentManager.GetPeers())
-            {
-                if (aPeer.IsConnected && aPeer.IsSeeder)
-                {
-                    aCount++;
-                }
-            }
-            return aCount;
+            return itsTorrentManager.GetPeers().Count(aPeer => aPeer.IsConnected && aPeer.IsSeeder);
         }
 
         /// <summary>
@@ -208,15 +201,7 @@ namespace SelveDex
         /// </summary>
         public int GetLeechsCount()
         {
-            int aCount = 0;
-            foreach (PeerId aPeer in itsTorrentManager.GetPeers())
-            {
-                if (aPeer.IsConnected && !aPeer.IsSeeder)
-                {
-                    aCount++;
-                }
-            }
-            return aCount;
+            return itsTorrentManager.GetPeers().Count(aPeer => aPeer.IsConnected && !aPeer.IsSeeder);
         }
 
         /// <summary>
@@ -224,15 +209,7 @@ namespace SelveDex
         /// </summary>
         public int GetPeersAvailableCount()
         {
-            int aCount = 0;
-            foreach (PeerId aPeer in itsTorrentManager.GetPeers())
-            {
-                if (!aPeer.IsConnected)
-                {
-                    aCount++;
-                }
-            }
-            return aCount;
+            return itsTorrentManager.GetPeers().Count(aPeer => !aPeer.IsConnected);
         }
 
         /// <summary>
@@ -240,28 +217,12 @@ namespace SelveDex
         /// </summary>
         public int GetPeersUploadingToCount()
         {
-            int aCount = 0;
-            foreach (PeerId aPeer in itsTorrentManager.GetPeers())
-            {
-                if (!aPeer.AmChoking && aPeer.IsInterested)
-                {
-                    aCount++;
-                }
-            }
-            return aCount;
+            return itsTorrentManager.GetPeers().Count(aPeer => !aPeer.AmChoking && aPeer.IsInterested);
         }
 
         public int GetOpenConnectionsCount()
         {
-            int aCount = 0;
-            foreach (PeerId aPeer in itsTorrentManager.GetPeers())
-            {
-                if (aPeer.IsConnected)
-                {
-                    aCount++;
-                }
-            }
-            return aCount;
+            return itsTorrentManager.GetPeers().Count(aPeer => aPeer.IsConnected);
         }
 
         /// <summary>
