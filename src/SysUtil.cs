@@ -53,15 +53,10 @@ public static class SysUtil
 				return true;
 			}
 		}
-		catch (WebException e)
+		catch (WebException e) when (e.Response != null)
 		{
 			// An HTTP error status still means the service was reached.
-			if (e.Response != null)
-			{
-				return true;
-			}
-			Console.WriteLine("Webrequest test failed:" + e.Message);
-			return false;
+			return true;
 		}
 		catch (Exception e)
 		{
