@@ -314,25 +314,38 @@ namespace UpdateServer
         /// </summary>
         private static void SendFile(HttpListenerRequest theRequest, HttpListenerResponse theResponse, string thePath, string theContentType)
         {
-            byte[] aBytes = File.ReadAllBytes(thePath);
-            long aStart = 0;
-            long aEnd = aBytes.Length - 1;
-            string aRange = theRequest.Headers["Range"];
-            theResponse.AddHeader("Accept-Ranges", "bytes");
-            if (aRange != null)
+            using (FileStream aFile = File.OpenRead(thePath))
             {
-                if (!ParseRange(aRange, aBytes.Length, out aStart, out aEnd))
+                long aStart = 0;
+                long aEnd = aFile.Length - 1;
+                string aRange = theRequest.Headers["Range"];
+                theResponse.AddHeader("Accept-Ranges", "bytes");
+                if (aRange != null)
                 {
-                    theResponse.StatusCode = 416;
-                    theResponse.AddHeader("Content-Range", "bytes */" + aBytes.Length);
-                    return;
+                    if (!ParseRange(aRange, aFile.Length, out aStart, out aEnd))
+                    {
+                        theResponse.StatusCode = 416;
+                        theResponse.AddHeader("Content-Range", "bytes */" + aFile.Length);
+                        return;
+                    }
+                    theResponse.StatusCode = 206;
+                    theResponse.AddHeader("Content-Range", "bytes " + aStart + "-" + aEnd + "/" + aFile.Length);
                 }
-                theResponse.StatusCode = 206;
-                theResponse.AddHeader("Content-Range", "bytes " + aStart + "-" + aEnd + "/" + aBytes.Length);
+                // Only the asked range is read: a web seed asks one piece at a time.
+                byte[] aBytes = new byte[aEnd - aStart + 1];
+                aFile.Position = aStart;
+                int aDone = 0;
+                while (aDone < aBytes.Length)
+                {
+                    int aRead = aFile.Read(aBytes, aDone, aBytes.Length - aDone);
+                    if (aRead <= 0)
+                    {
+                        throw new IOException("The file ended early: " + thePath);
+                    }
+                    aDone += aRead;
+                }
+                SendBytes(theResponse, aBytes, theContentType);
             }
-            theResponse.ContentType = theContentType;
-            theResponse.ContentLength64 = aEnd - aStart + 1;
-            theResponse.OutputStream.Write(aBytes, (int)aStart, (int)(aEnd - aStart + 1));
         }
 
         private static bool ParseRange(string theRange, long theLength, out long theStart, out long theEnd)
