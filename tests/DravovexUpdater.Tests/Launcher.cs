@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -274,7 +275,7 @@ namespace DravovexUpdater.Tests
             aTimer.Interval = 300;
             aTimer.Tick += delegate
             {
-                foreach (Form aForm in new List<Form>(Application.OpenForms.Cast()))
+                foreach (Form aForm in new List<Form>(Application.OpenForms.Cast<Form>()))
                 {
                     if (!aForm.Modal) continue;
                     FieldInfo aMessage = aForm.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -292,11 +293,6 @@ namespace DravovexUpdater.Tests
                 aTimer.Stop();
             }
             return aTexts;
-        }
-
-        private static IEnumerable<Form> Cast(this FormCollection theForms)
-        {
-            foreach (Form aForm in theForms) yield return aForm;
         }
 
         public static T Get<T>(object theObject, string theName)
