@@ -16,6 +16,7 @@ namespace DravovexUpdater.Tests
     /// Start-up jobs: first start, system check, configuration, log, language, a running game, the
     /// proxy check and the error logger.
     /// </summary>
+    [Collection("Launcher")]
     public class StartupTests
     {
         public StartupTests()
@@ -55,6 +56,7 @@ namespace DravovexUpdater.Tests
             using (MainWindow aWindow = Launcher.ShowMainWindow())
             {
                 Assert.NotSame(Launcher.Get<object>(aWindow, "itsControlSysCheck"), Launcher.Page(aWindow));
+                Assert.NotNull(Launcher.Get<PictureBox>(aWindow, "itsPictureBoxClose").Image);
             }
 
             Launcher.WithDevice("/dev/null", delegate
@@ -87,6 +89,7 @@ namespace DravovexUpdater.Tests
             using (ConfigWindow aWindow = new ConfigWindow())
             {
                 aWindow.Show();
+                Assert.NotNull(aWindow.BackgroundImage);
                 Assert.False(Launcher.Get<CheckBox>(aWindow, "itsCheckBoxUseProxy").Checked);
                 Assert.Equal("8080", Launcher.Text(aWindow, "itsTextBoxProxyPort"));
                 Launcher.Get<CheckBox>(aWindow, "itsCheckBoxUseProxy").Checked = true;
