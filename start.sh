@@ -4,15 +4,19 @@
 set -e
 cd "$(dirname "$0")"
 PORT=${PORT:-8765}
-dotnet build src/DravovexUpdater.csproj -nologo -v q
-dotnet build stubs/UpdateServer/UpdateServer.csproj -nologo -v q
+# The builds', the server's and the launcher's temp files go into this run's own folder, removed at
+# its end; no build server stays behind.
+export TMPDIR=$(mktemp -d)
+trap 'rm -rf "$TMPDIR"' EXIT
+dotnet build src/DravovexUpdater.csproj -nologo -v q --disable-build-servers
+dotnet build stubs/UpdateServer/UpdateServer.csproj -nologo -v q --disable-build-servers
 OUT=src/bin/Debug/net48
 sed -i -e "s#key=\"webServiceURL\" value=\"[^\"]*\"#key=\"webServiceURL\" value=\"http://127.0.0.1:$PORT/websrv/\"#" \
        -e "s#key=\"loginServiceURL\" value=\"[^\"]*\"#key=\"loginServiceURL\" value=\"http://127.0.0.1:$PORT/websrv/user/developer-login\"#" \
        "$OUT/DravovexUpdater.exe.config"
 mono stubs/UpdateServer/bin/Debug/net48/UpdateServer.exe "$PORT" &
 SERVER=$!
-trap 'kill $SERVER' EXIT
+trap 'rm -rf "$TMPDIR"; kill $SERVER' EXIT
 export FONTCONFIG_FILE=$PWD/stubs/fonts.conf
 export DEVICE_STANDIN=${DEVICE_STANDIN-$PWD/stubs/device-standin.ini}
 sleep 1

@@ -16,6 +16,7 @@ namespace DravovexUpdater.Tests
     /// Downloading and unpacking a game update from the stand-in's web seed, the details window,
     /// skipping a download and resuming one.
     /// </summary>
+    [Collection("Launcher")]
     public class DownloadTests
     {
         public DownloadTests()

@@ -19,6 +19,20 @@ using Xunit;
 namespace DravovexUpdater.Tests
 {
     /// <summary>
+    /// Ends the update server stand-in and removes the tests' temp folder, with the servers' cache
+    /// folders in it, when all the tests have run.
+    /// </summary>
+    [CollectionDefinition("Launcher")]
+    public class LauncherRun : IDisposable, ICollectionFixture<LauncherRun>
+    {
+        public void Dispose()
+        {
+            Launcher.Kill(Launcher.Server);
+            if (Launcher.BaseDir != null) Directory.Delete(Launcher.BaseDir, true);
+        }
+    }
+
+    /// <summary>
     /// Sets the launcher up in this process as MainClass.Main does before its main window (paths,
     /// folders, config, settings.ini, language), against the update server stand-in on a free port
     /// of 127.0.0.1, and drives its windows.
@@ -49,7 +63,6 @@ namespace DravovexUpdater.Tests
                 ServerUrl = "http://127.0.0.1:" + aPort;
                 SetAppSetting("webServiceURL", ServerUrl + "/websrv/");
                 SetAppSetting("loginServiceURL", ServerUrl + "/websrv/user/developer-login");
-                AppDomain.CurrentDomain.ProcessExit += delegate { Kill(Server); };
 
                 Constants.UpdatePaths(BaseDir);
                 Util.CreateAppdataFolders();
@@ -73,6 +86,8 @@ namespace DravovexUpdater.Tests
             ProcessStartInfo aStart = new ProcessStartInfo("mono", "\"" + anExe + "\" " + thePort + (theDataPath == null ? "" : " \"" + theDataPath + "\""));
             aStart.UseShellExecute = false;
             aStart.RedirectStandardOutput = true;
+            // The server's cache folder goes into the temp folder, which LauncherRun removes.
+            aStart.EnvironmentVariables["TMPDIR"] = BaseDir;
             Process aServer = Process.Start(aStart);
             ManualResetEvent aReady = new ManualResetEvent(false);
             aServer.OutputDataReceived += delegate(object s, DataReceivedEventArgs e)

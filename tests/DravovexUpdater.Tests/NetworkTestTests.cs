@@ -15,6 +15,7 @@ namespace DravovexUpdater.Tests
     /// <summary>
     /// The support wizard and the network test dialog.
     /// </summary>
+    [Collection("Launcher")]
     public class NetworkTestTests
     {
         public NetworkTestTests()

@@ -14,6 +14,7 @@ namespace DravovexUpdater.Tests
     /// The update check against the update service stand-in, its pages, starting the game and the
     /// developer mode.
     /// </summary>
+    [Collection("Launcher")]
     public class UpdateTests
     {
         public UpdateTests()
