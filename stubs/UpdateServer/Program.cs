@@ -332,19 +332,8 @@ namespace UpdateServer
                     theResponse.AddHeader("Content-Range", "bytes " + aStart + "-" + aEnd + "/" + aFile.Length);
                 }
                 // Only the asked range is read: a web seed asks one piece at a time.
-                byte[] aBytes = new byte[aEnd - aStart + 1];
                 aFile.Position = aStart;
-                int aDone = 0;
-                while (aDone < aBytes.Length)
-                {
-                    int aRead = aFile.Read(aBytes, aDone, aBytes.Length - aDone);
-                    if (aRead <= 0)
-                    {
-                        throw new IOException("The file ended early: " + thePath);
-                    }
-                    aDone += aRead;
-                }
-                SendBytes(theResponse, aBytes, theContentType);
+                SendBytes(theResponse, new BinaryReader(aFile).ReadBytes((int)(aEnd - aStart + 1)), theContentType);
             }
         }
 
