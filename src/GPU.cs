@@ -141,9 +141,9 @@ public class GPU
     {
         List<GPU> myResults = new List<GPU>();
 
-        ManagementClass myManClass = new ManagementClass("Win32_VideoController");
-        ManagementObjectCollection myManCollection = myManClass.GetInstances();
-
+        using (ManagementClass myManClass = new ManagementClass("Win32_VideoController"))
+        using (ManagementObjectCollection myManCollection = myManClass.GetInstances())
+        {
         if (myManCollection != null)
         {
             foreach (ManagementObject myManObj in myManCollection)
@@ -172,7 +172,9 @@ public class GPU
                 }
 
                 myResults.Add(myGPU);
+                myManObj.Dispose();
             }
+        }
         }
 
         return myResults.ToArray();

@@ -214,7 +214,7 @@ public static class LanguageData
 
             itsCouldNotStartHeader = "Dravovex konnte nicht gestartet werden";
             itsCouldNotStartText = "Das Spiel konnte nach dem Entpackvorgang nicht gestartet werden. Es ist möglich, dass ihr Virenscanner nicht mit Dravovex verträgt. Sie können versuchen Ihren Virenscanner zu deaktivieren und Dravovex neu zu starten.";
-            itsCouldNotStartLink = "Send a support request now";
+            itsCouldNotStartLink = "Jetzt eine Supportanfrage senden";
 
             itsGameConfigQuality = "Grafikqualität des Spiels";
             itsGameConfigAutostart = "Aktiviere Spiel-Autostart";

@@ -23,7 +23,11 @@ public class LocalisationInfos : ISerializable
 		_LocaleID = (int)_info.GetValue("localeID", typeof(int));
 		_ReleaseNotes = (string)_info.GetValue("releaseNotes", typeof(string));
 		_ImageURL = (string)_info.GetValue("imageURL", typeof(string));
-
+		// Version files written before the url was kept have none.
+		foreach (SerializationEntry anEntry in _info)
+		{
+			if (anEntry.Name == "url") _Url = (string)anEntry.Value;
+		}
 	}
 
 	public void GetObjectData(SerializationInfo _info, StreamingContext _ctxt)
@@ -31,6 +35,7 @@ public class LocalisationInfos : ISerializable
 		_info.AddValue("localeID", _LocaleID);
 		_info.AddValue("releaseNotes", _ReleaseNotes);
 		_info.AddValue("imageURL", _ImageURL);
+		_info.AddValue("url", _Url);
 	}
 
 

@@ -100,7 +100,9 @@ public class LogDialog : System.Windows.Forms.Form
     void UpdateTextLog()
     {
         // LogMessage may run on any thread, so the update is marshalled to the UI thread. Invoke
-        // blocks the caller until it has run.
+        // blocks the caller until it has run. Before the dialog has a window there is nothing to
+        // invoke on; the next update shows the whole log.
+        if (!itsTextBoxConsole.IsHandleCreated) return;
         this.itsTextBoxConsole.Invoke((MethodInvoker)delegate
         {
             itsTextBoxConsole.Text = itsTextLog;
@@ -116,13 +118,20 @@ public class LogDialog : System.Windows.Forms.Form
     public static void LogMessage(string theMessage)
     {
         // Each entry looks like "[09:05:03]: text" followed by a newline. The log only ever grows.
+        // Callers on other threads append one at a time, under the type's lock as the event's
+        // accessors take it.
+        lock (typeof(LogDialog))
+        {
         itsTextLog += "[" + string.Format("{0:00}:{1:00}:{2:00}", DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second) + "]: " + theMessage + Environment.NewLine;
         ExceptionLogger.SetProgramLog(itsTextLog);
+        }
 		
-        // The delegate is null while no dialog is subscribed.
-        if (itsMyEvent != null)
+        // The delegate is null while no dialog is subscribed; it is read once, as a dialog may
+        // unsubscribe meanwhile.
+        MyEventHandler aHandler = itsMyEvent;
+        if (aHandler != null)
         {
-            itsMyEvent();
+            aHandler();
         }
     }
     /**
@@ -149,11 +158,13 @@ public class LogDialog : System.Windows.Forms.Form
             + ".txt";
 
         // The file is written to the desktop.
-        StreamWriter logfile = new StreamWriter(Path.Combine(
+        using (StreamWriter logfile = new StreamWriter(Path.Combine(
             Environment.GetFolderPath(Environment.SpecialFolder.Desktop), itsSaveFilePath
-            ));
+            )))
+        {
         logfile.Write(itsTextLog);
         logfile.Close();
+        }
     }
     /**
      * @brief
@@ -180,9 +191,11 @@ public class LogDialog : System.Windows.Forms.Form
 
         if (dlgSaveFile.ShowDialog(this) == DialogResult.OK)
         {
-            TextWriter tw = new StreamWriter(dlgSaveFile.OpenFile(),System.Text.Encoding.UTF8);
+            using (TextWriter tw = new StreamWriter(dlgSaveFile.OpenFile(),System.Text.Encoding.UTF8))
+            {
             tw.Write(itsTextLog);
             tw.Close();
+            }
             // This is logged after writing, so the saved file does not contain this line.
             LogMessage("Saved log to " + dlgSaveFile.FileName);
         }

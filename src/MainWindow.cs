@@ -676,6 +676,8 @@ public class MainWindow : Form
         {
             itsTimerExit = new System.Timers.Timer();
             itsTimerExit.Interval = 3000;
+            // One start only: a failed start stays on the not-found page.
+            itsTimerExit.AutoReset = false;
             itsTimerExit.Elapsed += (object e, ElapsedEventArgs o) => {StartGame();};
             if (!itsDialogActive)
             {
@@ -690,7 +692,8 @@ public class MainWindow : Form
 
     /// <summary>
     /// Launches dravovex.exe directly, not through the shell, with the game folder as working
-    /// directory. The launcher process exits whether or not the start succeeded.
+    /// directory. The launcher process exits once the game started; else it shows the not-found
+    /// page.
     /// </summary>
     private void StartGame()
     {
@@ -701,6 +704,7 @@ public class MainWindow : Form
             pInfo.WorkingDirectory = Constants.path_Game;
             pInfo.UseShellExecute = false;
             Process.Start(pInfo);
+            Environment.Exit(0);
         }
         catch(Exception e)
         {
@@ -708,7 +712,6 @@ public class MainWindow : Form
             ForwardToControl(itsControlNotFound);
 
         }
-        Environment.Exit(0);
     }
 
     private void DoSupportQuestionaire()

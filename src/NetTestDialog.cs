@@ -147,12 +147,14 @@ public partial class NetTestDialog: Form
 		saveFileDialog1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
 		if (saveFileDialog1.ShowDialog(this) == DialogResult.OK)
 		{
-			TextWriter tw = new StreamWriter(saveFileDialog1.OpenFile(), Encoding.UTF8);
+			using (TextWriter tw = new StreamWriter(saveFileDialog1.OpenFile(), Encoding.UTF8))
+			{
 			tw.Write(itsLog);
 			tw.WriteLine();
 			tw.WriteLine();
 			tw.Write(LogDialog.GetLog());
 			tw.Close();
+			}
 		}	
 	}
 	

@@ -239,12 +239,13 @@ public class SysTestDialog : Form
         // gpu count
         if (!TestGPUCount())
         {
-            itsLabelGPUCurrent.Text = LanguageData.itsSysTestGPUAboveOne;
+            // No adapter found at all is shown as unknown, without the two-adapter warning.
+            itsLabelGPUCurrent.Text = gpus.Length > 1 ? LanguageData.itsSysTestGPUAboveOne : LanguageData.itsUnknown;
             itsLabelIconGPU.ForeColor = itsColorBad;
             itsLabelIconGPU.Text = itsStringBad;
             itsPanelGPU.BackColor = itsColorBackBad;
 
-            itsLabelInfoText.Text = LanguageData.itsSysTestTwoGPUWarning;
+            if (gpus.Length > 1) itsLabelInfoText.Text = LanguageData.itsSysTestTwoGPUWarning;
         }
         // graphics chip vendor
         else if (!TestGPUChipVendor())

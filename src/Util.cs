@@ -66,8 +66,10 @@ public static class Util
 		try
 		{
 			HttpWebRequest req = ProxyWebRequestFactory.CreateProxyHttpRequest(theUri);			
-			Stream ReadStream = req.GetResponse().GetResponseStream();
-			FileStream WriteStream = new FileStream(theDestination, FileMode.Create, FileAccess.Write);
+			using (WebResponse aResponse = req.GetResponse())
+			using (Stream ReadStream = aResponse.GetResponseStream())
+			using (FileStream WriteStream = new FileStream(theDestination, FileMode.Create, FileAccess.Write))
+			{
 			int bufSize = 1024;
 			byte[] buffer = new byte[bufSize];
 			int readSize = ReadStream.Read(buffer, 0, bufSize);
@@ -78,6 +80,7 @@ public static class Util
 			}
 			WriteStream.Close();
 			ReadStream.Close();
+			}
 		}
 		catch (WebException)
 		{			
@@ -91,7 +94,7 @@ public static class Util
 	}
 
 	/// <summary>
-	/// make a file accessable to everyone
+	/// make a file readable and executable by everyone
 	/// </summary>
 	/// <param name="thePath">name is a bit misleading, as you do not enter a path, but an already constructed string for the path the file is in currently</param>
 	public static void SetFileAccessToEveryone(string thePath)
@@ -106,7 +109,7 @@ public static class Util
 			try
 			{
 				FileSecurity fSecurity = File.GetAccessControl(thePath);
-				fSecurity.AddAccessRule(new FileSystemAccessRule(everyone, FileSystemRights.FullControl, AccessControlType.Allow));
+				fSecurity.AddAccessRule(new FileSystemAccessRule(everyone, FileSystemRights.ReadAndExecute, AccessControlType.Allow));
 				File.SetAccessControl(thePath, fSecurity);
 			}	 
 			catch (UnauthorizedAccessException)
@@ -141,7 +144,7 @@ public static class Util
 			try
 			{
 				DirectorySecurity dSecurity = Directory.GetAccessControl(thePath);
-				dSecurity.AddAccessRule(new FileSystemAccessRule(everyone, FileSystemRights.FullControl, AccessControlType.Allow));
+				dSecurity.AddAccessRule(new FileSystemAccessRule(everyone, FileSystemRights.ReadAndExecute, AccessControlType.Allow));
 				Directory.SetAccessControl(thePath, dSecurity);
 			}
 			catch (UnauthorizedAccessException)
@@ -405,22 +408,45 @@ public static class Util
 		
 		SerializedInformation newInfo;
 		// Open the file containing the data that we want to deserialize.
-		Stream stream = File.Open(Constants.path_serialisation, FileMode.Open);
+		using (Stream stream = File.Open(Constants.path_serialisation, FileMode.Open))
+		{
 		BinaryFormatter formatter = new BinaryFormatter();		
+		// Only the types that SerializeVersion writes are made from the file.
+		formatter.Binder = new VersionFileBinder();
 		try
 		{
 			newInfo = (SerializedInformation)formatter.Deserialize(stream); 
 			
 		}
-		catch (TargetInvocationException e)
+		catch (Exception e) when (e is TargetInvocationException || e is SerializationException)
 		{
 			Console.WriteLine("Could not deserialize" + Constants.path_serialisation + "\n" + e.Message + e.StackTrace);
 			newInfo = new SerializedInformation(new VersionInfo(0, "0.01", "Error", false,  "no files there", "http://updates.example/public/game_updates/versions/38/files.torrent", "0.1", "http://updates.example/") );
 		}
 
 		stream.Close();
+		}
 		return newInfo;
 
+	}
+
+	/// <summary>
+	/// Binds the version file's type names to SerializeVersion's types only; any other type ends
+	/// the read with a SerializationException.
+	/// </summary>
+	private class VersionFileBinder : SerializationBinder
+	{
+		private static readonly Type[] itsTypes = { typeof(SerializedInformation), typeof(VersionInfo), typeof(LocalisationInfos), typeof(FileInfos), typeof(List<LocalisationInfos>), typeof(List<FileInfos>) };
+
+		public override Type BindToType(string theAssemblyName, string theTypeName)
+		{
+			Type aType = Type.GetType(theTypeName + ", " + theAssemblyName);
+			if (Array.IndexOf(itsTypes, aType) < 0)
+			{
+				throw new SerializationException("Unexpected type in the version file: " + theTypeName);
+			}
+			return aType;
+		}
 	}
 
 	/// <summary>
@@ -434,9 +460,11 @@ public static class Util
 		try
 		{
 			
-			StreamReader reader = new StreamReader(Constants.path_local);
+			using (StreamReader reader = new StreamReader(Constants.path_local))
+			{
 			currentLanguageIndex = Int32.Parse(reader.ReadLine());
 			reader.Close();
+			}
 		
 			
 		}
@@ -502,6 +530,8 @@ public static class Util
 		catch (Exception e)
 		{
 			Console.WriteLine(e.Message);
+			// The caller goes on to unpack and record the new version, so a failed copy ends it.
+			throw;
 		}
 	}
 
@@ -516,7 +546,8 @@ public static class Util
 	{
 		if (Ionic.Zip.ZipFile.IsZipFile(_srcPath))
 		{
-			Ionic.Zip.ZipFile zf = Ionic.Zip.ZipFile.Read(_srcPath);
+			using (Ionic.Zip.ZipFile zf = Ionic.Zip.ZipFile.Read(_srcPath))
+			{
 
 			zf.ExtractProgress += (sender, e) =>
 											{
@@ -539,6 +570,7 @@ public static class Util
 												}
 											};
 			zf.ExtractAll(_dstPath, Ionic.Zip.ExtractExistingFileAction.OverwriteSilently);
+			}
 
 		}
 		else

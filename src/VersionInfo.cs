@@ -393,6 +393,12 @@ public class VersionInfo : ISerializable
 						case ("number"):
 							theInfo.UpdaterVersion = theReader.Value;
 							break;						
+						case ("id"):
+							idToken = Int32.Parse(theReader.Value);
+							break;
+						case ("url"):
+							currentURI = theReader.Value;
+							break;
 						default:
 							break;
 					}
@@ -402,6 +408,7 @@ public class VersionInfo : ISerializable
 					if (theReader.Name.ToLower().StartsWith("key_"))
 					{
 						theInfo.updaterURLs[idToken] = currentURI;							
+						theInfo.updaterURL = currentURI;
 
 					}
 					break;
@@ -445,7 +452,8 @@ public class VersionInfo : ISerializable
 											return _fInfos.FileName.Equals(_fileName);
 										});
 
-		result = currentFileInfos.Hash;
+		// null for a file that is not in the list
+		result = currentFileInfos == null ? null : currentFileInfos.Hash;
 		return result;
 	}
 

@@ -45,6 +45,7 @@ namespace DravovexUpdater.Tests
             Assert.True(File.Exists(Path.Combine(Constants.path_Game, "defaultgames.txt")));
             Assert.True(File.Exists(Path.Combine(Constants.path_Modules, "bin.zip")));
             Assert.Equal("1.2.0", Util.DeSerializeVersion().VersionInfo.VersionNumber);
+            Assert.Equal(Launcher.ServerUrl + "/notes/3/2.html", Util.DeSerializeVersion().VersionInfo.LocalisationInfos.Single(i => i.LocaleID == 2).Url);
             Assert.False(Directory.Exists(anOldPatch));
             Assert.True(Directory.Exists(Path.Combine(Constants.path_Tmp, "3")));
 

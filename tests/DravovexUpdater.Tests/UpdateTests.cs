@@ -39,14 +39,29 @@ namespace DravovexUpdater.Tests
         }
 
         [Fact]
-        public void WithTheNewestGameTheUpToDatePageShows()
+        public void WithTheNewestGameTheUpToDatePageShowsAndAMissingGameTheNotFoundPage()
         {
             Launcher.InstallVersion("1.2.0");
+            File.Delete(Path.Combine(Constants.path_Game, "dravovex.exe"));
             using (MainWindow aWindow = Launcher.ShowMainWindow())
             {
                 Assert.True(Launcher.WaitForPage(aWindow, "itsControlUpToDate"));
                 Assert.Equal("Dravovex version 1.2.0 is ready.", Launcher.Text(Launcher.Page(aWindow), "itsLabelPreHeader"));
+                Launcher.Click(Launcher.Page(aWindow), "itsLinkLabelStartGame");
+                Assert.Same(Launcher.Get<object>(aWindow, "itsControlNotFound"), Launcher.Page(aWindow));
             }
+        }
+
+        [Fact]
+        public void AVersionFileThatIsCorruptOrHoldsAnotherTypeReadsAsTheErrorVersion()
+        {
+            File.WriteAllText(Constants.path_serialisation, "not a version file");
+            Assert.Equal("0.01", Util.DeSerializeVersion().VersionInfo.VersionNumber);
+            using (FileStream aStream = File.Create(Constants.path_serialisation))
+            {
+                new BinaryFormatter().Serialize(aStream, new Version(1, 2));
+            }
+            Assert.Equal("0.01", Util.DeSerializeVersion().VersionInfo.VersionNumber);
         }
 
         [Fact]
@@ -120,6 +135,11 @@ namespace DravovexUpdater.Tests
                 Launcher.SetAppSetting("webServiceURL", Launcher.ServerUrl + "/websrv/");
                 Launcher.Kill(aServer);
             }
+
+            VersionInfo aReply = VersionInfo.ParseSingle("<version><id>3</id><number>1.2.0</number><updater><key_0><id>4</id><number>1.8</number><url>http://updates.test/updater/4</url></key_0></updater></version>");
+            Assert.Equal(3, aReply.VersionID);
+            Assert.Equal("1.8", aReply.UpdaterVersion);
+            Assert.Equal("http://updates.test/updater/4", aReply.UpdaterURL);
         }
 
         [Fact]

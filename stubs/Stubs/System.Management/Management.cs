@@ -9,7 +9,7 @@ using Stubs;
 
 namespace System.Management
 {
-	public class ManagementClass
+	public class ManagementClass : IDisposable
 	{
 		private string itsClassName;
 
@@ -27,9 +27,14 @@ namespace System.Management
 			}
 			return new ManagementObjectCollection(anObjects);
 		}
+
+		/// <summary>Nothing to release: the stand-in holds no WMI connection.</summary>
+		public void Dispose()
+		{
+		}
 	}
 
-	public class ManagementObjectCollection : IEnumerable
+	public class ManagementObjectCollection : IEnumerable, IDisposable
 	{
 		private List<ManagementObject> itsObjects;
 
@@ -42,9 +47,13 @@ namespace System.Management
 		{
 			return itsObjects.GetEnumerator();
 		}
+
+		public void Dispose()
+		{
+		}
 	}
 
-	public class ManagementObject
+	public class ManagementObject : IDisposable
 	{
 		private PropertyDataCollection itsProperties;
 
@@ -56,6 +65,10 @@ namespace System.Management
 		public PropertyDataCollection Properties
 		{
 			get { return itsProperties; }
+		}
+
+		public void Dispose()
+		{
 		}
 	}
 
