@@ -752,14 +752,15 @@ public class MainWindow : Form
     {
         try
         {
-            // If the port text does not parse, nothing is saved, including the proxy-used flag,
-            // and the wizard still moves on.
+            // If the port text does not parse, the answers are saved with port 8080, as
+            // MainClass.GetProxy reads an unparseable port.
             int proxyPort = int.Parse(itsControlSupportProxyConfig.ProxyPort);
             MainClass.SetProxy(itsControlSupportProxy.IsProxyUsed, itsControlSupportProxyConfig.ProxyHost, proxyPort);
         }
         catch(Exception ex)
         {
             Console.WriteLine("Could not parse proxy port:" + ex);
+            MainClass.SetProxy(itsControlSupportProxy.IsProxyUsed, itsControlSupportProxyConfig.ProxyHost, 8080);
         }
 
         ForwardToControl(itsControlSystemTest);

@@ -163,8 +163,8 @@ namespace SelveDex {
     }
 
     /// <summary>
-    /// If the port text fails to parse (empty, non-numeric or beyond int range), nothing reaches
-    /// MainClass, not even the checkbox state or host. The error only goes to the console.
+    /// If the port text fails to parse (empty, non-numeric or beyond int range), the checkbox
+    /// state and host are stored with port 8080, as MainClass.GetProxy reads an unparseable port.
     /// </summary>
     private void SetProxy() {
       try {
@@ -172,6 +172,7 @@ namespace SelveDex {
         MainClass.SetProxy(itsCheckBoxUseProxy.Checked, itsTextBoxProxyHost.Text, port);
       } catch(Exception error) {
         System.Console.WriteLine("Could not parse proxy port:" + error);
+        MainClass.SetProxy(itsCheckBoxUseProxy.Checked, itsTextBoxProxyHost.Text, 8080);
       }
     }
 
@@ -179,8 +180,9 @@ namespace SelveDex {
       // The proxy is applied first so the test uses the values currently in the boxes.
       SetProxy();
 
-      NetTestDialog dialog = new NetTestDialog();
-      dialog.ShowDialog();
+      using(NetTestDialog dialog = new NetTestDialog()) {
+        dialog.ShowDialog();
+      }
     }
 
     private void OnLinkLabelCloseLinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {

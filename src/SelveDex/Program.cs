@@ -142,6 +142,8 @@ namespace SelveDex
 	class MainClass
 	{
 		private static PrivateFontCollection itsFontCollection = null;
+		// The collection reads the font from this memory for as long as it lives, so it stays pinned.
+		private static System.Runtime.InteropServices.GCHandle itsFontData;
 		private static FontFamily itsFontFamily = null;
 		private static Font itsFontText = null;
 		private static Font itsFontTextSmall = null;
@@ -344,11 +346,8 @@ namespace SelveDex
 				byte[] fontdata = new byte[fontStream.Length];
 				fontStream.Read(fontdata, 0, (int)fontStream.Length);
 				fontStream.Close();
-				// The buffer is pinned only for the AddMemoryFont call.
-				fixed (byte* pFontData = fontdata)
-				{
-					itsFontCollection.AddMemoryFont((IntPtr)pFontData, fontdata.Length);
-				}
+				itsFontData = System.Runtime.InteropServices.GCHandle.Alloc(fontdata, System.Runtime.InteropServices.GCHandleType.Pinned);
+				itsFontCollection.AddMemoryFont(itsFontData.AddrOfPinnedObject(), fontdata.Length);
 
 				//print loaded font families
 				foreach (FontFamily aFontFamily in itsFontCollection.Families)

@@ -75,6 +75,15 @@ namespace DravovexUpdater.Tests
                     Assert.Same(Launcher.Get<object>(aWindow, "itsControlSystemTestSkip"), Launcher.Page(aWindow));
                     Assert.Null(Launcher.Get<NetworkTest>(aWindow, "itsNetTest"));
                     aSilentServer.Stop();
+
+                    aProxyConfig.ProxyPort = "";
+                    Launcher.Call(aWindow, "OnControlSupportFirewallContinue", null, EventArgs.Empty);
+                    bool aUseProxy;
+                    string aHost;
+                    int aPort;
+                    MainClass.GetProxy(out aUseProxy, out aHost, out aPort);
+                    Assert.True(aUseProxy);
+                    Assert.Equal(8080, aPort);
                 }
             }
             finally

@@ -84,7 +84,7 @@ namespace DravovexUpdater.Tests
         }
 
         [Fact]
-        public void ConfigurationDialogSavesProxyOptionsAndQualityButNoProxyWithABadPort()
+        public void ConfigurationDialogSavesProxyOptionsAndQualityAndPort8080ForABadPort()
         {
             using (ConfigWindow aWindow = new ConfigWindow())
             {
@@ -113,7 +113,7 @@ namespace DravovexUpdater.Tests
                 Launcher.Get<CheckBox>(aWindow, "itsCheckBoxAutostart").Checked = false;
                 Launcher.Call(aWindow, "OnLinkLabelCloseLinkClicked", null, null);
             }
-            AssertProxy(true, "proxy.test", 3128);
+            AssertProxy(false, "proxy.test", 8080);
             Assert.False(MainClass.GetConfigBool("autostartGame"));
             MainClass.SetProxy(false, "", 8080);
         }

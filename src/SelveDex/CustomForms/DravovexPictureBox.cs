@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -18,12 +19,13 @@ namespace SelveDex.CustomForms
 
         public DravovexPictureBox() : base()
         {
-            if (!DesignMode)
+            // DesignMode is not known yet in a constructor; the usage mode is.
+            if (LicenseManager.UsageMode != LicenseUsageMode.Designtime)
             {
                 this.Image = ImageNormal;
                 // Each handler reads the field when the event fires, so bitmaps loaded after
-                // construction are still picked up.
-                MouseEnter += delegate(Object e, EventArgs o) { this.Image = ImageHover; };
+                // construction are still picked up. Without a hover bitmap the image stays.
+                MouseEnter += delegate(Object e, EventArgs o) { this.Image = ImageHover ?? ImageNormal; };
                 MouseLeave += delegate(Object e, EventArgs o) { this.Image = ImageNormal; };
             }
             this.BackColor = Color.Transparent;
@@ -38,8 +40,10 @@ namespace SelveDex.CustomForms
                 _ImageName = value;
                 try
                 {
+                    Bitmap anOldImage = ImageNormal;
                     ImageNormal = new Bitmap(Util.LoadResource(ImageName));
                     this.Image = ImageNormal;
+                    if (anOldImage != null) anOldImage.Dispose();
                 }
                 catch (Exception e)
                 {

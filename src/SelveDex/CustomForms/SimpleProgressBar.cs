@@ -74,8 +74,10 @@ namespace SelveDex.CustomForms
 		protected override void OnPaintBackground(PaintEventArgs pevent)
 		{
 			// Always white, regardless of BackColor.
-			Brush BackBrush = new SolidBrush(Color.White);
-			pevent.Graphics.FillRectangle(BackBrush, this.ClientRectangle);
+			using (Brush BackBrush = new SolidBrush(Color.White))
+			{
+				pevent.Graphics.FillRectangle(BackBrush, this.ClientRectangle);
+			}
 		}
 
 		protected override void OnPaint(PaintEventArgs e)
@@ -91,9 +93,10 @@ namespace SelveDex.CustomForms
 			Bounds.Width = (int)(Bounds.Width * Percent);
 
 			// Draw the progress meter.
-			Brush FillBrush = new SolidBrush(Constants.col_MenuBlue);
-
-			e.Graphics.FillRectangle(FillBrush, Bounds);
+			using (Brush FillBrush = new SolidBrush(Constants.col_MenuBlue))
+			{
+				e.Graphics.FillRectangle(FillBrush, Bounds);
+			}
 		}
 	}
 }

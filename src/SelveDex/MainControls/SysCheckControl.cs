@@ -64,12 +64,14 @@ namespace SelveDex.MainControls
 		
 		void OnDetailsClick(object theSender, EventArgs e)
 		{
-			SysTestDialog aDlg = new SysTestDialog();
+			using (SysTestDialog aDlg = new SysTestDialog())
+			{
 			// Abort from the details dialog ends the whole process with exit code 0. Any other
 			// result returns to this screen.
 			if (aDlg.ShowDialog()== DialogResult.Abort)
 			{
 				Environment.Exit(0);
+			}
 			}
 		}
 		void ItsCheckBoxDontShowClick(object sender, EventArgs e)
