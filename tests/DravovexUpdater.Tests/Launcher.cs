@@ -310,6 +310,20 @@ namespace DravovexUpdater.Tests
             return aTexts;
         }
 
+        /// <summary>
+        /// Asserts the proxy settings the config holds, as MainClass.GetProxy reads them.
+        /// </summary>
+        public static void AssertProxy(bool theActive, string theHost, int thePort)
+        {
+            bool anActive;
+            string aHost;
+            int aPort;
+            MainClass.GetProxy(out anActive, out aHost, out aPort);
+            Assert.Equal(theActive, anActive);
+            Assert.Equal(theHost, aHost);
+            Assert.Equal(thePort, aPort);
+        }
+
         public static T Get<T>(object theObject, string theName)
         {
             Type aType = theObject as Type ?? theObject.GetType();

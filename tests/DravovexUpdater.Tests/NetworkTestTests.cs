@@ -78,12 +78,7 @@ namespace DravovexUpdater.Tests
 
                     aProxyConfig.ProxyPort = "";
                     Launcher.Call(aWindow, "OnControlSupportFirewallContinue", null, EventArgs.Empty);
-                    bool aUseProxy;
-                    string aHost;
-                    int aPort;
-                    MainClass.GetProxy(out aUseProxy, out aHost, out aPort);
-                    Assert.True(aUseProxy);
-                    Assert.Equal(8080, aPort);
+                    Launcher.AssertProxy(true, "", 8080);
                 }
             }
             finally

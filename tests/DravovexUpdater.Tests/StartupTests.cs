@@ -100,7 +100,7 @@ namespace DravovexUpdater.Tests
                 aQuality.SelectedIndex = aQuality.Items.Count - 1;
                 Launcher.Call(aWindow, "OnLinkLabelCloseLinkClicked", null, null);
             }
-            AssertProxy(true, "proxy.test", 3128);
+            Launcher.AssertProxy(true, "proxy.test", 3128);
             Assert.True(MainClass.GetConfigBool("autostartGame"));
             Assert.Contains("level=Beautiful", File.ReadAllText(Constants.path_settings));
 
@@ -113,7 +113,7 @@ namespace DravovexUpdater.Tests
                 Launcher.Get<CheckBox>(aWindow, "itsCheckBoxAutostart").Checked = false;
                 Launcher.Call(aWindow, "OnLinkLabelCloseLinkClicked", null, null);
             }
-            AssertProxy(false, "proxy.test", 8080);
+            Launcher.AssertProxy(false, "proxy.test", 8080);
             Assert.False(MainClass.GetConfigBool("autostartGame"));
             MainClass.SetProxy(false, "", 8080);
         }
@@ -174,13 +174,13 @@ namespace DravovexUpdater.Tests
                 MainClass.SetProxy(true, "127.0.0.1", aServerPort);
                 Launcher.SetAppSetting("webServiceURL", "http://updates.invalid/websrv/");
                 Launcher.Call(typeof(MainClass), "TryAutoSetProxy");
-                AssertProxy(true, "127.0.0.1", aServerPort);
+                Launcher.AssertProxy(true, "127.0.0.1", aServerPort);
                 Assert.DoesNotContain(aNoSystemProxy, LogDialog.GetLog() ?? "");
 
                 MainClass.SetProxy(false, "old.proxy", 3128);
                 Launcher.SetAppSetting("webServiceURL", Launcher.ServerUrl + "/websrv/");
                 Launcher.Call(typeof(MainClass), "TryAutoSetProxy");
-                AssertProxy(false, "", 8080);
+                Launcher.AssertProxy(false, "", 8080);
 
                 MainClass.SetProxy(true, "127.0.0.1", Launcher.FreePort());
                 Launcher.SetAppSetting("webServiceURL", "http://127.0.0.1:" + Launcher.FreePort() + "/websrv/");
@@ -225,17 +225,6 @@ namespace DravovexUpdater.Tests
             Assert.Contains("crash test", aReport);
             Assert.Contains("before the crash", aReport);
             Assert.Equal(aReport, Clipboard.GetText());
-        }
-
-        private static void AssertProxy(bool theActive, string theHost, int thePort)
-        {
-            bool anActive;
-            string aHost;
-            int aPort;
-            MainClass.GetProxy(out anActive, out aHost, out aPort);
-            Assert.Equal(theActive, anActive);
-            Assert.Equal(theHost, aHost);
-            Assert.Equal(thePort, aPort);
         }
     }
 }
