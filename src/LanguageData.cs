@@ -49,7 +49,7 @@ public static class LanguageData
     public static void SetLanguage(int theLanguageID)
     {
         //german language data
-        if (theLanguageID == 1)
+        if (theLanguageID == Constants.lang_Client_atDe)
         {
             // The language flag is updated before the texts, so within this call it already
             // reports German while the fields still hold the old strings.

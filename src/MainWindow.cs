@@ -319,7 +319,7 @@ public class MainWindow : Form
         itsControlUpdateSkipped.CurrentVersion = itsGameVersionCurrent;
         
         //First Do the sys check
-        if(!SysTestDialog.DoTests() && MainClass.GetConfigBool("showMinimumRequirementWarnings"))
+        if(!SysTestDialog.DoTests() && MainClass.GetConfigBool(MainClass.ConfigIDShowMinimumWarning))
         {
             ForwardToControl(itsControlSysCheck);
         }
@@ -372,7 +372,7 @@ public class MainWindow : Form
     void itsControlDeveloperVersionChooser_EventSkip(object sender, EventArgs e)
     {
         ForwardToControl(itsControlUpdateSkipped);
-        if (MainClass.GetConfigBool("autostartGame"))
+        if (MainClass.GetConfigBool(MainClass.ConfigIDAutostart))
         {
             DoStartGame(true);
         }
@@ -482,7 +482,7 @@ public class MainWindow : Form
         {
             itsControlUpToDate.CurrentVersion = itsGameVersionCurrent;
             ForwardToControl(itsControlUpToDate);
-            if (MainClass.GetConfigBool("autostartGame"))
+            if (MainClass.GetConfigBool(MainClass.ConfigIDAutostart))
             {
                 DoStartGame(true);
             }
@@ -540,7 +540,7 @@ public class MainWindow : Form
         }
         ForwardToControl(itsControlUpdateSkipped);
 
-        if (MainClass.GetConfigBool("autostartGame"))
+        if (MainClass.GetConfigBool(MainClass.ConfigIDAutostart))
         {
             DoStartGame(true);
         }
@@ -597,7 +597,7 @@ public class MainWindow : Form
         itsDravovexTorrentLoader.StopTorrent();
         itsControlUpToDate.CurrentVersion = WebServiceConnection.NewGameVersion;
         ForwardToControl(itsControlUpToDate);
-        if (MainClass.GetConfigBool("autostartGame"))
+        if (MainClass.GetConfigBool(MainClass.ConfigIDAutostart))
         {
             DoStartGame(true);
         }

@@ -127,13 +127,13 @@ public class SysTestDialog : Form
     {
         // set the needed values
         itsLabelNeededRAM.Text = SysUtil.GetPrettyComputerSize(
-            2147483648ul);
+            Constants.itsMinMemSize);
         itsLabelNeededGPURAM.Text = SysUtil.GetPrettyComputerSize(
-            268435456ul);
+            Constants.itsMinGPUMemSize);
         itsLabelNeededHarddrive.Text = SysUtil.GetPrettyComputerSize(
-            1073741824ul);
-        itsLabelNeededPixelShader.Text = 2.ToString();
-        itsLabelNeededVertexShader.Text = 2.ToString();
+            Constants.itsMinHardDriveFree);
+        itsLabelNeededPixelShader.Text = Constants.itsMinPixelShaderMajor.ToString();
+        itsLabelNeededVertexShader.Text = Constants.itsMinVertexShaderMajor.ToString();
 
         // set the current values
         itsLabelCurrentRAM.Text = SysUtil.GetPrettyComputerSize(
@@ -144,7 +144,7 @@ public class SysTestDialog : Form
             SysUtil.GetHardDriveFree(Constants.path_Game));
 
         // memory test
-        if (SysUtil.GetPhysicalMemorySize() < 2147483648ul)
+        if (SysUtil.GetPhysicalMemorySize() < Constants.itsMinMemSize)
         {
             itsLabelIconRAM.ForeColor = itsColorBad;
             itsLabelIconRAM.Text = itsStringBad;
@@ -159,7 +159,7 @@ public class SysTestDialog : Form
         }
 
         // gpu memory test
-        if (SysUtil.GetGPUMem() < 268435456ul)
+        if (SysUtil.GetGPUMem() < Constants.itsMinGPUMemSize)
         {
             itsLabelIconGPURam.ForeColor = itsColorBad;
             itsLabelIconGPURam.Text = itsStringBad;
@@ -172,7 +172,7 @@ public class SysTestDialog : Form
         }
 
         // harddrive test
-        if (SysUtil.GetHardDriveFree(Constants.path_Game) < 1073741824ul)
+        if (SysUtil.GetHardDriveFree(Constants.path_Game) < Constants.itsMinHardDriveFree)
         {
             itsLabelIconHarddrive.ForeColor = itsColorBad;
             itsLabelIconHarddrive.Text = itsStringBad;
@@ -195,7 +195,7 @@ public class SysTestDialog : Form
 
             // Only the major version is compared: 2.0 and 3.0 pass, 1.4 fails.
             if (caps.Value.PixelShaderVersion.Major
-                < 2)
+                < Constants.itsMinPixelShaderMajor)
             {
                 itsLabelIconPixelShader.ForeColor = itsColorBad;
                 itsLabelIconPixelShader.Text = itsStringBad;
@@ -208,7 +208,7 @@ public class SysTestDialog : Form
             }
 
             if (caps.Value.VertexShaderVersion.Major
-                < 2)
+                < Constants.itsMinVertexShaderMajor)
             {
                 itsLabelIconVertexShader.ForeColor = itsColorBad;
                 itsLabelIconVertexShader.Text = itsStringBad;
@@ -418,19 +418,19 @@ public class SysTestDialog : Form
         bool passed = true;
 
         // memory
-        if (SysUtil.GetPhysicalMemorySize() < 2147483648ul)
+        if (SysUtil.GetPhysicalMemorySize() < Constants.itsMinMemSize)
         {
             passed = false;
         }
 
         // gpu memory
-        if (SysUtil.GetGPUMem() < 268435456ul)
+        if (SysUtil.GetGPUMem() < Constants.itsMinGPUMemSize)
         {
             passed = false;
         }
 
         // harddrive
-        if (SysUtil.GetHardDriveFree(Constants.path_Game) < 1073741824ul)
+        if (SysUtil.GetHardDriveFree(Constants.path_Game) < Constants.itsMinHardDriveFree)
         {
             passed = false;
         }
@@ -440,12 +440,12 @@ public class SysTestDialog : Form
         if (caps != null)
         {
             if (caps.Value.PixelShaderVersion.Major
-                < 2)
+                < Constants.itsMinPixelShaderMajor)
             {
                 passed = false;
             }
             if (caps.Value.VertexShaderVersion.Major
-                < 2)
+                < Constants.itsMinVertexShaderMajor)
             {
                 passed = false;
             }

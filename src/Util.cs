@@ -359,14 +359,12 @@ public static class Util
 			if(CultureInfo.CurrentCulture.Name.ToLower().StartsWith("de"))
 			{
 				//current culture: German
-				const int defaultID = 1;
-				Util.WriteLocalFile(defaultID.ToString());
+				Util.WriteLocalFile(Constants.lang_Client_atDe.ToString());
 			}
 			else
 			{
 				// current culture: english, french, whatever - don't look at it as none is supported
-				const int defaultID = 0;
-				Util.WriteLocalFile(defaultID.ToString());
+				Util.WriteLocalFile(Constants.lang_Client_en.ToString());
 			}
 
 			

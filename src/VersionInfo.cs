@@ -514,13 +514,13 @@ public class VersionInfo : ISerializable
 	{
 		get
 		{ 
-		    int localeID = Util.GetCurrentLocalisationID(1);
+		    int localeID = Util.GetCurrentLocalisationID(Constants.lang_Client_atDe);
             // Adapt languageID up
-		    if(localeID == 0){ // english
-                    localeID = 2;
+		    if(localeID == Constants.lang_Client_en){ // english
+                    localeID = Constants.lang_WebServ_en;
                 }
-                else if(localeID == 1){
-                    localeID = 1;
+                else if(localeID == Constants.lang_Client_atDe){
+                    localeID = Constants.lang_WebServ_atDe;
                 }
 		    //iterate over all
 		    foreach (LocalisationInfos info in localisationInfos)

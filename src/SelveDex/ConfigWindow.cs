@@ -56,8 +56,8 @@ namespace SelveDex {
 
       itsCheckBoxUseProxy.Checked = enabled;
 
-      itsCheckBoxEnableWarning.Checked = MainClass.GetConfigBool("showMinimumRequirementWarnings");
-      itsCheckBoxAutostart.Checked = MainClass.GetConfigBool("autostartGame");
+      itsCheckBoxEnableWarning.Checked = MainClass.GetConfigBool(MainClass.ConfigIDShowMinimumWarning);
+      itsCheckBoxAutostart.Checked = MainClass.GetConfigBool(MainClass.ConfigIDAutostart);
 
       foreach(QualityWrapper q in this.itsComboBoxQuality.Items) {
         if(MainClass.GameQuality == q.GetQuality()) {
@@ -188,8 +188,8 @@ namespace SelveDex {
     private void OnLinkLabelCloseLinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
       SetProxy();
 
-      MainClass.SetConfigBool("showMinimumRequirementWarnings", itsCheckBoxEnableWarning.Checked);
-      MainClass.SetConfigBool("autostartGame", itsCheckBoxAutostart.Checked);
+      MainClass.SetConfigBool(MainClass.ConfigIDShowMinimumWarning, itsCheckBoxEnableWarning.Checked);
+      MainClass.SetConfigBool(MainClass.ConfigIDAutostart, itsCheckBoxAutostart.Checked);
 
       // With no selection, Good is stored as the fallback.
       if(itsComboBoxQuality.SelectedItem != null) {

@@ -52,9 +52,9 @@ public static class Constants
 	/// 0x80000000 = 2,147,483,648 bytes. The 0x10000000 below is 268,435,456 bytes and 0x40000000
 	/// is 1,073,741,824 bytes.
 	/// </summary>
-	public const long itsMinMemSize = (long)0x80000000; //2GB
-	public const long itsMinGPUMemSize = (long)(0x10000000); //256 MB
-	public const long itsMinHardDriveFree = (long)(0x40000000); //1GB
+	public const long itsMinMemSize = 0x80000000; //2GB
+	public const long itsMinGPUMemSize = 0x10000000; //256 MB
+	public const long itsMinHardDriveFree = 0x40000000; //1GB
 	public const int itsMinPixelShaderMajor = 2;
 	public const int itsMinVertexShaderMajor = 2;
 
@@ -252,7 +252,7 @@ namespace SelveDex
 
 			Console.WriteLine("* SetLanguage()");
 			
-			LanguageData.SetLanguage(Util.GetCurrentLocalisationID(1));
+			LanguageData.SetLanguage(Util.GetCurrentLocalisationID(Constants.lang_Client_atDe));
 
 			Console.WriteLine("* LoadFonts()");
 			// Must precede any GetFont* call. Those cache their first result, so an earlier call

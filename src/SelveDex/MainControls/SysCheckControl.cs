@@ -54,7 +54,7 @@ namespace SelveDex.MainControls
 			// The checkbox is the inverse of the setting: checked means the warning is not shown.
 			// Reading it here brings the box back in line with the stored setting whenever the
 			// texts are refreshed.
-			itsCheckBoxDontShow.Checked = !MainClass.GetConfigBool("showMinimumRequirementWarnings");
+			itsCheckBoxDontShow.Checked = !MainClass.GetConfigBool(MainClass.ConfigIDShowMinimumWarning);
 		}
 
 		void ItsLinkLabelContinueClick(object sender, System.EventArgs e)
@@ -78,7 +78,7 @@ namespace SelveDex.MainControls
 		{
 			// Stores the inverse of the box. For a standard CheckBox, Click fires after Checked
 			// has toggled, so this writes the new state.
-			MainClass.SetConfigBool("showMinimumRequirementWarnings", !itsCheckBoxDontShow.Checked);
+			MainClass.SetConfigBool(MainClass.ConfigIDShowMinimumWarning, !itsCheckBoxDontShow.Checked);
 		}
 		#endregion
 		
