@@ -35,22 +35,22 @@ public class LogDialog : System.Windows.Forms.Form
     private Panel panel1;
     private DravovexLabel itsLabelHeader;
 
-    public delegate void MyEventHandler();
-    private static MyEventHandler itsMyEvent;
+    public delegate void LogChangedEventHandler();
+    private static LogChangedEventHandler itsLogChanged;
 
-    public static event MyEventHandler itsEventLogChanged
+    public static event LogChangedEventHandler EventLogChanged
     {
         // Synchronized on static accessors locks the type, so adding and removing handlers from
         // different threads do not interleave.
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         add
         {
-            itsMyEvent += value;
+            itsLogChanged += value;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         remove
         {
-            itsMyEvent -= value;
+            itsLogChanged -= value;
         }
     }
 
@@ -69,7 +69,7 @@ public class LogDialog : System.Windows.Forms.Form
 
         // The handler is removed again in OnClosing. Otherwise the static event keeps the closed
         // dialog alive, and Invoke on its disposed text box throws.
-        itsMyEvent += UpdateTextLog;
+        itsLogChanged += UpdateTextLog;
 
         itsLabelCopyRight.Text = LanguageData.itsCopyRight;
         itsLabelVersion.Text = LanguageData.itsMainFooterVersion + " " + Constants.itsCurrentUpdaterVersion;
@@ -93,7 +93,7 @@ public class LogDialog : System.Windows.Forms.Form
     protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
     {
         Console.WriteLine("close");
-        itsMyEvent -= UpdateTextLog;
+        itsLogChanged -= UpdateTextLog;
         base.OnClosing(e);
     }
 
@@ -128,7 +128,7 @@ public class LogDialog : System.Windows.Forms.Form
 		
         // The delegate is null while no dialog is subscribed; it is read once, as a dialog may
         // unsubscribe meanwhile.
-        MyEventHandler aHandler = itsMyEvent;
+        LogChangedEventHandler aHandler = itsLogChanged;
         if (aHandler != null)
         {
             aHandler();
@@ -148,7 +148,7 @@ public class LogDialog : System.Windows.Forms.Form
 
         // Name parts are not zero-padded, so 9:05:07 becomes "9-5-7". Two saves within the same
         // second share a name, and the second overwrites the first.
-        String itsSaveFilePath = "Dravovex_" + theFilePrefix + " - "
+        String aSaveFileName = "Dravovex_" + theFilePrefix + " - "
             + DateTime.Now.Day + "."
             + DateTime.Now.Month + "."
             + DateTime.Now.Year + "__"
@@ -159,7 +159,7 @@ public class LogDialog : System.Windows.Forms.Form
 
         // The file is written to the desktop.
         using (StreamWriter logfile = new StreamWriter(Path.Combine(
-            Environment.GetFolderPath(Environment.SpecialFolder.Desktop), itsSaveFilePath
+            Environment.GetFolderPath(Environment.SpecialFolder.Desktop), aSaveFileName
             )))
         {
         logfile.Write(itsTextLog);

@@ -309,10 +309,10 @@ public class MainWindow : Form
 
     private void DoSystemCheck()
     {
-        SerializedInformation theSerializedInfo = Util.DeSerializeVersion();
-        VersionInfo theVersionInfo = theSerializedInfo.VersionInfo;
+        SerializedInformation aSerializedInfo = Util.DeSerializeVersion();
+        VersionInfo aVersionInfo = aSerializedInfo.VersionInfo;
 
-        itsGameVersionCurrent = new Version(theVersionInfo.VersionNumber);
+        itsGameVersionCurrent = new Version(aVersionInfo.VersionNumber);
         // A stored version of 0.0.1 means no usable game is installed. Skipping is then not
         // offered, and the update page shows no current version.
         itsIsCurrentVersionOK = itsGameVersionCurrent.ToString() != "0.0.1";
@@ -347,7 +347,7 @@ public class MainWindow : Form
         if(MainClass.GetIsDeveloperMode())
         {
             itsControlDeveloperVersionChooser.EventContinue += OnDeveloperVersionChooserContinue;
-            itsControlDeveloperVersionChooser.EventSkip += itsControlDeveloperVersionChooser_EventSkip;
+            itsControlDeveloperVersionChooser.EventSkip += OnDeveloperVersionChooserSkip;
             ForwardToControl(itsControlDeveloperVersionChooser);
         }
         else
@@ -369,7 +369,7 @@ public class MainWindow : Form
         }
     }
 
-    void itsControlDeveloperVersionChooser_EventSkip(object sender, EventArgs e)
+    void OnDeveloperVersionChooserSkip(object sender, EventArgs e)
     {
         ForwardToControl(itsControlUpdateSkipped);
         if (MainClass.GetConfigBool(MainClass.ConfigIDAutostart))
@@ -435,8 +435,8 @@ public class MainWindow : Form
         }
 
         string imagePath = Path.Combine(Constants.path_Tmp, "back.png");
-        bool theImageLoaded = Util.DownloadFileTo(WebServiceConnection.NewGameVersionInfo.CurrentLocalization.ImageURL, imagePath);
-        if(theImageLoaded)
+        bool anImageLoaded = Util.DownloadFileTo(WebServiceConnection.NewGameVersionInfo.CurrentLocalization.ImageURL, imagePath);
+        if(anImageLoaded)
         {
             SetBackgroundImage(imagePath);
         }
@@ -452,8 +452,8 @@ public class MainWindow : Form
 
         try
         {
-            Bitmap theBitmap = new Bitmap(theImagePath);
-            BackgroundImage = theBitmap;
+            Bitmap aBitmap = new Bitmap(theImagePath);
+            BackgroundImage = aBitmap;
         }
         catch(Exception e)
         {
@@ -678,7 +678,7 @@ public class MainWindow : Form
             itsTimerExit.Interval = 3000;
             // One start only: a failed start stays on the not-found page.
             itsTimerExit.AutoReset = false;
-            itsTimerExit.Elapsed += (object e, ElapsedEventArgs o) => {StartGame();};
+            itsTimerExit.Elapsed += (object sender, ElapsedEventArgs e) => {StartGame();};
             if (!itsDialogActive)
             {
                 itsTimerExit.Start();
@@ -862,8 +862,8 @@ public class MainWindow : Form
         {
             itsTimerExit.Stop();
         }
-        ConfigWindow theWindow = new ConfigWindow();
-        theWindow.ShowDialog();
+        ConfigWindow aWindow = new ConfigWindow();
+        aWindow.ShowDialog();
         if (itsTimerExit != null)
         {
             itsTimerExit.Start();
@@ -880,8 +880,8 @@ public class MainWindow : Form
         {
             itsTimerExit.Stop();
         }
-        LogDialog theWindow = new LogDialog();
-        theWindow.ShowDialog();
+        LogDialog aWindow = new LogDialog();
+        aWindow.ShowDialog();
         if (itsTimerExit != null)
         {
             itsTimerExit.Start();

@@ -61,9 +61,9 @@ public partial class NetTestDialog: Form
 			// hides them.
 			if (itsNetTest != null)
 			{
-				foreach(LogMessage i in itsNetTest.Messages)
+				foreach(LogMessage aMessage in itsNetTest.Messages)
 		    	{
-		    		AddString(i);
+		    		AddString(aMessage);
 		    	}
 			}
 			else
@@ -104,12 +104,12 @@ public partial class NetTestDialog: Form
 		EnableButton(false);
 		ChangeProgressMessage(LanguageData.itsTestRunning);
 		itsNetTest = new NetworkTest();
-		itsNetTest.EventLog += aNetTest_EventLog;
-		itsNetTest.EventFinished += aNetTest_EventFinished;
+		itsNetTest.EventLog += OnNetTestLog;
+		itsNetTest.EventFinished += OnNetTestFinished;
 		itsNetTest.Start();
 		
 		// Stops a test that is still running when the dialog closes.
-		FormClosing += delegate(object e, FormClosingEventArgs o)
+		FormClosing += delegate(object sender, FormClosingEventArgs e)
 		{
 			if (itsNetTest != null)
 			{
@@ -119,12 +119,12 @@ public partial class NetTestDialog: Form
 		};
 	}
 	
-	void aNetTest_EventLog (object sender, NetworkTestLogEventArgs e)
+	void OnNetTestLog (object sender, NetworkTestLogEventArgs e)
 	{
 		AddString(e.LogMessage);
 	}
 	
-	void aNetTest_EventFinished (object sender, NetworkTestFinishedEventArgs e)
+	void OnNetTestFinished (object sender, NetworkTestFinishedEventArgs e)
 	{
 		EnableButton(true);
     	ChangeProgressMessage(e.FinishedOK == true ? LanguageData.itsTestFinished : LanguageData.itsTestFinishedErrors);

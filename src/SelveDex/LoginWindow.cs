@@ -38,7 +38,7 @@ namespace SelveDex
         private int[] itsUserNameLabelSize = { 130, 30 };
 
         private int[] itsPasswordPos = { 10, 60 };
-        private int[] itsPasswordSize = { 130, 30 };
+        private int[] itsPasswordLabelSize = { 130, 30 };
 
         #endregion
 
@@ -118,7 +118,7 @@ namespace SelveDex
             itsPasswordLabel.Text = "password: ";
             itsPasswordLabel.TextAlign = ContentAlignment.TopRight;
             itsPasswordLabel.Location = new Point(itsPasswordPos[0], itsPasswordPos[1]);
-            itsPasswordLabel.Size = new Size(itsPasswordSize[0], itsPasswordSize[1]);
+            itsPasswordLabel.Size = new Size(itsPasswordLabelSize[0], itsPasswordLabelSize[1]);
             itsPasswordLabel.Font = new Font(itsFont.FontFamily, itsFont.SizeInPoints);
             itsPasswordLabel.ForeColor = Constants.col_DarkerGrey;
             itsPasswordLabel.BackColor = Color.Transparent;
@@ -127,7 +127,7 @@ namespace SelveDex
             itsPasswordTextBox = new TextBox();
 
             itsPasswordTextBox.Text = "";
-            itsPasswordTextBox.Location = new Point(itsPasswordPos[0] + itsPasswordSize[0], itsPasswordPos[1]);
+            itsPasswordTextBox.Location = new Point(itsPasswordPos[0] + itsPasswordLabelSize[0], itsPasswordPos[1]);
             itsPasswordTextBox.Size = new Size(85, 50);
 
             itsPasswordTextBox.Font = new Font(itsFont.FontFamily, itsFont.SizeInPoints);
@@ -171,31 +171,31 @@ namespace SelveDex
 
             #region evaluate form
 
-            Dictionary<string, string> itsPostDict = new Dictionary<string, string>();
-            itsPostDict.Add("username", itsUserNameTextBox.Text);
-            itsPostDict.Add("password", itsPasswordTextBox.Text);
+            Dictionary<string, string> aPostDict = new Dictionary<string, string>();
+            aPostDict.Add("username", itsUserNameTextBox.Text);
+            aPostDict.Add("password", itsPasswordTextBox.Text);
 
-            string itsMsg = CreateFormattedPostRequest(itsPostDict);
+            string aMsg = CreateFormattedPostRequest(aPostDict);
 
             // ContentLength must be the UTF-8 byte count, not the string length, because non-ASCII
             // characters take more than one byte.
-            byte[] bytes = Encoding.UTF8.GetBytes(itsMsg);
+            byte[] bytes = Encoding.UTF8.GetBytes(aMsg);
 
             #endregion
             #region send request
 
             // The request is created outside the try block, and only WebException is caught below;
             // any other exception reaches the caller.
-            HttpWebRequest itsWebRequest = CreateWebRequest(itsWebServiceURL, bytes.Length);
+            HttpWebRequest aWebRequest = CreateWebRequest(itsWebServiceURL, bytes.Length);
 
             try
             {
-                using (Stream writeStream = itsWebRequest.GetRequestStream())
+                using (Stream writeStream = aWebRequest.GetRequestStream())
                 {
                     writeStream.Write(bytes, 0, bytes.Length);
                 }
 
-                using (StreamReader readStream = new StreamReader(itsWebRequest.GetResponse().GetResponseStream()))
+                using (StreamReader readStream = new StreamReader(aWebRequest.GetResponse().GetResponseStream()))
                 {
                     string text = readStream.ReadToEnd();
 
@@ -254,25 +254,25 @@ namespace SelveDex
         {
             // Properties are looked up by slash-separated paths. If neither a status nor an error
             // is present, nothing happens and the dialog stays open.
-            Dictionary<string, string> itsProperties = Util.ParseXML(theXML);
+            Dictionary<string, string> aProperties = Util.ParseXML(theXML);
 
-            if (itsProperties.ContainsKey("webservice/method/status") && itsProperties["webservice/method/status"] == "success")
+            if (aProperties.ContainsKey("webservice/method/status") && aProperties["webservice/method/status"] == "success")
             {
                 Hide();
                 DialogResult = DialogResult.OK;
                 Close();
             }
-            if (itsProperties.ContainsKey("webservice/method/error"))
+            if (aProperties.ContainsKey("webservice/method/error"))
             {
                 // ToLower makes the match case-insensitive against the lower-case literal. Any
                 // other error text is rethrown.
-                if (itsProperties["webservice/method/error"].ToLower().Contains("ungültiger benutzername/email oder passwort"))
+                if (aProperties["webservice/method/error"].ToLower().Contains("ungültiger benutzername/email oder passwort"))
                 {
                     MessageBox.Show("Wrong username or password");
                 }
                 else
                 {
-                    throw new WebException(itsProperties["webservice/method/error"]);
+                    throw new WebException(aProperties["webservice/method/error"]);
                 }
             }
         }

@@ -260,10 +260,10 @@ namespace SelveDex
 			LoadFonts();
 
 			Console.WriteLine("* ExceptionLoggers");
-			ExceptionLogger itsexceptionLogger = new ExceptionLogger(LanguageData.itsErrorMessageHeader, LanguageData.itsErrorMessageText, LanguageData.itsErrorMessageHint, LanguageData.itsReportError);
+			ExceptionLogger anExceptionLogger = new ExceptionLogger(LanguageData.itsErrorMessageHeader, LanguageData.itsErrorMessageText, LanguageData.itsErrorMessageHint, LanguageData.itsReportError);
 			itsUnhandledExceptionLoggerBugLogDirectory = new TextFileLogger(Constants.path_ErrorLogs);
 
-			itsexceptionLogger.AddLogger(itsUnhandledExceptionLoggerBugLogDirectory);
+			anExceptionLogger.AddLogger(itsUnhandledExceptionLoggerBugLogDirectory);
 
 			AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(HandleAppDomainCurrentDomainUnhandledException);
 			// File access is reset on normal exit as well as after a crash.
@@ -321,7 +321,7 @@ namespace SelveDex
 			GameQuality = quality;
 			
             MainWindow aMainWindow = new MainWindow();
-            itsexceptionLogger.itsMainWindowForm = aMainWindow;
+            anExceptionLogger.itsMainWindowForm = aMainWindow;
             Application.Run(aMainWindow);
 		}
 

@@ -25,8 +25,8 @@ namespace SelveDex.CustomForms
                 this.Image = ImageNormal;
                 // Each handler reads the field when the event fires, so bitmaps loaded after
                 // construction are still picked up. Without a hover bitmap the image stays.
-                MouseEnter += delegate(Object e, EventArgs o) { this.Image = ImageHover ?? ImageNormal; };
-                MouseLeave += delegate(Object e, EventArgs o) { this.Image = ImageNormal; };
+                MouseEnter += delegate(Object sender, EventArgs e) { this.Image = ImageHover ?? ImageNormal; };
+                MouseLeave += delegate(Object sender, EventArgs e) { this.Image = ImageNormal; };
             }
             this.BackColor = Color.Transparent;
         }

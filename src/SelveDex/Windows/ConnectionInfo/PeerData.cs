@@ -20,7 +20,7 @@ namespace SelveDex.Windows.ConnectionInfo
         int UL_reqPieces;
         int UL_pcsSent;
 
-        string uRL;
+        string url;
 
         /// <summary>
         /// Stores every argument exactly as passed, with no range or null check. The order of the
@@ -109,8 +109,8 @@ namespace SelveDex.Windows.ConnectionInfo
         }
         public string URL
         {
-            get { return uRL; }
-            set { uRL = value; }
+            get { return url; }
+            set { url = value; }
         }
         #endregion
     }
