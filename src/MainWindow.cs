@@ -435,8 +435,7 @@ public class MainWindow : Form
         }
 
         string imagePath = Path.Combine(Constants.path_Tmp, "back.png");
-        bool anImageLoaded = Util.DownloadFileTo(WebServiceConnection.NewGameVersionInfo.CurrentLocalization.ImageURL, imagePath);
-        if(anImageLoaded)
+        if(Util.DownloadFileTo(WebServiceConnection.NewGameVersionInfo.CurrentLocalization.ImageURL, imagePath))
         {
             SetBackgroundImage(imagePath);
         }
@@ -452,8 +451,7 @@ public class MainWindow : Form
 
         try
         {
-            Bitmap aBitmap = new Bitmap(theImagePath);
-            BackgroundImage = aBitmap;
+            BackgroundImage = new Bitmap(theImagePath);
         }
         catch(Exception e)
         {
@@ -699,8 +697,7 @@ public class MainWindow : Form
     {
         try
         {
-            ProcessStartInfo pInfo = null;
-            pInfo = new ProcessStartInfo(Path.Combine(Constants.path_Game, "dravovex.exe"), "-popupwindow");
+            ProcessStartInfo pInfo = new ProcessStartInfo(Path.Combine(Constants.path_Game, "dravovex.exe"), "-popupwindow");
             pInfo.WorkingDirectory = Constants.path_Game;
             pInfo.UseShellExecute = false;
             Process.Start(pInfo);

@@ -164,7 +164,7 @@ public partial class NetTestDialog: Form
     	// Appends one line per message, e.g. 9:05:03 with "DNS ok" gives "[09:05:03]: DNS ok " and
     	// then a newline. The whole log is shown again each time. Invoke runs this on the text
     	// box's thread, so the handle must already exist.
-    	itsLog += string.Format("[{0:00}:{1:00}:{2:00}]: {3} {4}", (int)theMessage.itsTime.Hour, (int)theMessage.itsTime.Minute, (int)theMessage.itsTime.Second, theMessage.itsMessage, Environment.NewLine);
+    	itsLog += string.Format("[{0:00}:{1:00}:{2:00}]: {3} {4}", theMessage.itsTime.Hour, theMessage.itsTime.Minute, theMessage.itsTime.Second, theMessage.itsMessage, Environment.NewLine);
     	itsTextBoxConsole.Invoke(new MethodInvoker(()=>
             {
                 itsTextBoxConsole.Text = itsLog;

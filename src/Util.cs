@@ -103,9 +103,7 @@ public static class Util
 		if (fileInfo.Exists && ( ! fileInfo.IsReadOnly))
 		{
 			// the name "everyone" is known worldwide, and thanks to i18n can have whatever name in the user's language(like "alle" in german). we have to retrieve that name now
-			SecurityIdentifier everyone1 = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
-			NTAccount everyone2 = everyone1.Translate(typeof(NTAccount)) as NTAccount;
-			string everyone = everyone2.ToString();
+			string everyone = new SecurityIdentifier(WellKnownSidType.WorldSid, null).Translate(typeof(NTAccount)).ToString();
 			try
 			{
 				FileSecurity fSecurity = File.GetAccessControl(thePath);
@@ -138,9 +136,7 @@ public static class Util
 		if (dirInfo.Exists)
 		{
 			// the name "everyone" is known worldwide, and thanks to i18n can have whatever name in the user's language(like "alle" in german). we have to retrieve that name now
-			SecurityIdentifier everyone1 = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
-			NTAccount everyone2 = everyone1.Translate(typeof(NTAccount)) as NTAccount;
-			string everyone = everyone2.ToString();	
+			string everyone = new SecurityIdentifier(WellKnownSidType.WorldSid, null).Translate(typeof(NTAccount)).ToString();	
 			try
 			{
 				DirectorySecurity dSecurity = Directory.GetAccessControl(thePath);
@@ -271,8 +267,6 @@ public static class Util
 
 	public static void CreateAppdataFolders()
 	{
-		SecurityIdentifier users = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
-
 		// just create all folders on first run, if they don't exist, and set sufficient permissions
 
 
@@ -551,7 +545,7 @@ public static class Util
 											{
 												if (e.EntriesTotal > 0)
 												{
-													float value = (float)e.EntriesExtracted / (float)e.EntriesTotal;
+													float value = (float)e.EntriesExtracted / e.EntriesTotal;
 													Console.WriteLine("Extracted: " + value);
 													if (theEventHandler != null)
 													{

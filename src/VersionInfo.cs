@@ -444,7 +444,6 @@ public class VersionInfo : ISerializable
 
 	public string GetFileHash(string _fileName)
 	{
-		string result;
 		// find the fileinfo of the searched file
 		FileInfos currentFileInfos = fileInfos.Find(
 										delegate(FileInfos _fInfos)
@@ -453,8 +452,7 @@ public class VersionInfo : ISerializable
 										});
 
 		// null for a file that is not in the list
-		result = currentFileInfos == null ? null : currentFileInfos.Hash;
-		return result;
+		return currentFileInfos == null ? null : currentFileInfos.Hash;
 	}
 
 	public string Torrent_Url

@@ -119,8 +119,7 @@ namespace SelveDex
 
         private static string GetVersion()
         {
-            string cont = GetWebServiceData(methodName_getVersion);
-            return cont;
+            return GetWebServiceData(methodName_getVersion);
         }
 
         /// <summary>
@@ -130,8 +129,7 @@ namespace SelveDex
         /// <returns>The server data of the specified version.</returns>
         public static string GetVersion(string _versionID)
         {
-            string cont = GetWebServiceData(methodName_getVersion + "?version=" + _versionID);
-            return cont;
+            return GetWebServiceData(methodName_getVersion + "?version=" + _versionID);
         }
         private static string GetAll()
         {
@@ -139,9 +137,7 @@ namespace SelveDex
         }
         private static IEnumerable<VersionInfo> GetAllAsList()
         {
-            string cont = GetAll();
-
-            return VersionInfo.ParseList(cont);
+            return VersionInfo.ParseList(GetAll());
         }
 
         private static string GetWebServiceData(string _methodName)

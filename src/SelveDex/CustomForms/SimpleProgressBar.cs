@@ -86,7 +86,7 @@ namespace SelveDex.CustomForms
 
 			// Example: Min 0, Max 200, Value 50 gives 0.25, so on a 400 px wide bar the fill is
 			// 100 px.
-			float Percent = (float)(this.Value - this.MinValue) / (float)(this.MaxValue - this.MinValue);
+			float Percent = (float)(this.Value - this.MinValue) / (this.MaxValue - this.MinValue);
 			Rectangle Bounds = this.ClientRectangle;
 
 			// Calculate the width of the fill.
