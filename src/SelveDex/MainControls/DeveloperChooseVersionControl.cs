@@ -8,7 +8,6 @@ namespace SelveDex.MainControls
 
     public class DeveloperChooseVersionControl : DravovexMainBaseControl
     {
-        private EventHandler itsEventSkip;
         private IContainer components;
         private DravovexLinkLabel itsLinkLabelSkip;
         private DravovexLinkLabel itsLinkLabelContinue;
@@ -16,17 +15,7 @@ namespace SelveDex.MainControls
         private DravovexLabel itsLabelText;
         private DravovexLabel itsLabelHeader;
 
-        public event EventHandler EventSkip
-        {
-            add
-            {
-                this.itsEventSkip = (EventHandler) Delegate.Combine(this.itsEventSkip, value);
-            }
-            remove
-            {
-                this.itsEventSkip = (EventHandler) Delegate.Remove(this.itsEventSkip, value);
-            }
-        }
+        public event EventHandler EventSkip;
 
         public DeveloperChooseVersionControl()
         {
@@ -78,11 +67,11 @@ namespace SelveDex.MainControls
 
         private void ItsLinkLabelSkipLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            if (this.itsEventSkip != null)
+            if (this.EventSkip != null)
             {
                 // Listeners receive this control as sender and null event arguments, so they must
                 // not read e.
-                this.itsEventSkip((object) this, (EventArgs) null);
+                this.EventSkip(this, null);
             }
         }
 

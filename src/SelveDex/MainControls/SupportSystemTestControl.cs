@@ -3,7 +3,6 @@ namespace SelveDex.MainControls
     using System;
     using System.ComponentModel;
     using System.Drawing;
-    using System.Runtime.CompilerServices;
     using System.Windows.Forms;
 
     /// <summary>
@@ -20,7 +19,6 @@ namespace SelveDex.MainControls
         private SelveDex.Controls.DravovexLinkLabel itsLinkLabelInfo;
         private SelveDex.Controls.DravovexLabel itsLabelText;
         private SelveDex.Controls.DravovexLabel itsLabelHeader;
-        private EventHandler doTestHandler;
 
         public SupportSystemTestControl()
         {
@@ -42,9 +40,9 @@ namespace SelveDex.MainControls
         /// </summary>
         private void OnDoTest(object sender, EventArgs e)
         {
-            if (this.doTestHandler != null)
+            if (this.EventDoTest != null)
             {
-                this.doTestHandler(this, null);
+                this.EventDoTest(this, null);
             }
         }
 
@@ -71,23 +69,7 @@ namespace SelveDex.MainControls
             this.itsLinkLabelContinue.Text = LanguageData.itsSupportSystemTestRunningSkipTest;
         }
 
-        /// <summary>
-        /// These accessors lock on the instance, so concurrent subscribes and unsubscribes do not
-        /// lose handlers.
-        /// </summary>
-        public event EventHandler EventDoTest
-        {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add
-            {
-                this.doTestHandler = (EventHandler) Delegate.Combine(this.doTestHandler, value);
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove
-            {
-                this.doTestHandler = (EventHandler) Delegate.Remove(this.doTestHandler, value);
-            }
-        }
+        public event EventHandler EventDoTest;
 
         protected override void Dispose(bool disposing)
         {
