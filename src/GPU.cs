@@ -150,25 +150,25 @@ public class GPU
             {
                 GPU myGPU = new GPU();
 
-                PropertyData myVenData = myManObj.Properties["AdapterCompatibility"];
-                if (myVenData != null)
+                PropertyData myPropData = myManObj.Properties["AdapterCompatibility"];
+                if (myPropData != null)
                 {
-                    if (myVenData.Value != null)
-                        myGPU._VendorCaption = myVenData.Value.ToString();
+                    if (myPropData.Value != null)
+                        myGPU._VendorCaption = myPropData.Value.ToString();
                 }
 
-                myVenData = myManObj.Properties["DriverVersion"];
-                if (myVenData != null)
+                myPropData = myManObj.Properties["DriverVersion"];
+                if (myPropData != null)
                 {
-                    if (myVenData.Value != null)
-                        myGPU._DriverVersionCaption = myVenData.Value.ToString();
+                    if (myPropData.Value != null)
+                        myGPU._DriverVersionCaption = myPropData.Value.ToString();
                 }
 
-                myVenData = myManObj.Properties["Caption"];
-                if (myVenData != null)
+                myPropData = myManObj.Properties["Caption"];
+                if (myPropData != null)
                 {
-                    if (myVenData.Value != null)
-                        myGPU._AdapterCaption = myVenData.Value.ToString();
+                    if (myPropData.Value != null)
+                        myGPU._AdapterCaption = myPropData.Value.ToString();
                 }
 
                 myResults.Add(myGPU);

@@ -180,8 +180,8 @@ public static class Util
 			SetDirectoryAccessToEveryone(theFolderPath);
 
 			// set accessrights for file children
-			string[] aChildList = Directory.GetFiles(theFolderPath);
-			foreach (string s in aChildList)
+			string[] aFileChildren = Directory.GetFiles(theFolderPath);
+			foreach (string s in aFileChildren)
 			{
 				Console.WriteLine(s);
 				SetFileAccessToEveryone(s);
@@ -189,8 +189,8 @@ public static class Util
 			}
 
 			// set accessrights directory children
-			string[] aChildList2 = Directory.GetDirectories(theFolderPath);
-			foreach (string s in aChildList2)
+			string[] aDirectoryChildren = Directory.GetDirectories(theFolderPath);
+			foreach (string s in aDirectoryChildren)
 			{
 				Console.WriteLine(s);
 				SetDirectoryChildrenAccessToEveryone(s);

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 public class WinAPI
 {
 	[DllImport("user32.dll", CharSet = CharSet.Auto)]
-	public static extern int AnimateWindow(IntPtr hwand, int dwTime, int dwFlags);
+	public static extern int AnimateWindow(IntPtr hWnd, int dwTime, int dwFlags);
 
 	public const int AW_HOR_POSITIVE = 0x00000001;
 	public const int AW_HOR_NEGATIVE = 0x00000002;
