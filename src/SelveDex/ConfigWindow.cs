@@ -29,8 +29,8 @@ namespace SelveDex {
       // A missing or unreadable background is only logged, and the dialog still opens.
       try {
         this.BackgroundImage = new Bitmap(Util.LoadResource(Constants.path_BackgroundSmall));
-      } catch(System.Exception ioe) {
-        System.Console.WriteLine("background loading error:" + ioe);
+      } catch(System.Exception e) {
+        System.Console.WriteLine("background loading error:" + e);
       }
     }
     protected override void OnLoad(EventArgs e) {

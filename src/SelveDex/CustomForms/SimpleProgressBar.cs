@@ -87,15 +87,15 @@ namespace SelveDex.CustomForms
 			// Example: Min 0, Max 200, Value 50 gives 0.25, so on a 400 px wide bar the fill is
 			// 100 px.
 			float Percent = (float)(this.Value - this.MinValue) / (this.MaxValue - this.MinValue);
-			Rectangle Bounds = this.ClientRectangle;
+			Rectangle aFillBounds = this.ClientRectangle;
 
 			// Calculate the width of the fill.
-			Bounds.Width = (int)(Bounds.Width * Percent);
+			aFillBounds.Width = (int)(aFillBounds.Width * Percent);
 
 			// Draw the progress meter.
 			using (Brush FillBrush = new SolidBrush(Constants.col_MenuBlue))
 			{
-				e.Graphics.FillRectangle(FillBrush, Bounds);
+				e.Graphics.FillRectangle(FillBrush, aFillBounds);
 			}
 		}
 	}
